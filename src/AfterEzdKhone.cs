@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class AfterEzdKhone : MonoBehaviour
+{
+    public DoorHome doorHome;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        int num = PlayerPrefs.GetInt("Home");
+        // Return door leads to the level one below the saved Home value.
+        doorHome.lvlName = "Kolbe lvl" + (num - 1);
+        PlayerPrefs.SetFloat("PosXMap", 0);
+        PlayerPrefs.SetFloat("PosYMap", 0);
+    }
+}

@@ -1,0 +1,28 @@
+using UnityEngine;
+
+public class SnowManColor : MonoBehaviour
+{
+    public SpriteRenderer Kola, shal;
+    public Color[] Rang;
+
+    public GameObject dor;
+    public Transform[] Btns;
+    void Start()
+    {
+
+       int Num = PlayerPrefs.GetInt("SnowManColor");
+        Kola.color = Rang[Num];
+        shal.color = Rang[Num];
+        dor.transform.position = Btns[Num].position;
+    }
+
+    public void SelectColor(int Adad)
+    {
+        Kola.color = Rang[Adad];
+        shal.color = Rang[Adad];
+        dor.transform.position = Btns[Adad].position;
+        PlayerPrefs.SetInt("SnowManColor", Adad);
+    }
+
+
+}

@@ -1,0 +1,7 @@
+namespace TapsellSDK{
+	[System.Serializable]
+	public class TapsellError{
+		public string message;
+		public string zoneId;
+	}
+}

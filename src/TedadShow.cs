@@ -1,0 +1,18 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class TedadShow : MonoBehaviour {
+
+    Text txt;
+    int roh;
+	// Use this for initialization
+	void Start()
+    {
+       
+	}
+
+    private void LateUpdate()
+    {
+        roh = PlayerPrefs.GetInt("roh");
+    }
+}

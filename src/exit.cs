@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class exit : MonoBehaviour {
+  public void exiting()
+    {
+        Application.Quit();
+    }
+}

@@ -1,0 +1,31 @@
+using UnityEngine;
+
+public class puzzleRotate : MonoBehaviour
+{
+    public GameObject Cam;
+    ManagePuzzle ManPuz;
+    void Start()
+    {
+        // Finds the first ManagePuzzle in the scene, so clicks are checked against that one puzzle
+        // only.
+        ManPuz = FindObjectOfType<ManagePuzzle>();
+    }
+
+    public void Click(GameObject Objct){
+        Cam.GetComponent<AudioSource>().pitch = Random.Range(0.8f,1.5f);
+        Cam.GetComponent<AudioSource>().Play();
+        // Steps through 0, 90, 180, 270 and back to 0; an angle other than these is left
+        // unchanged.
+        if(Objct.transform.eulerAngles.z == 0f){
+            Objct.transform.eulerAngles = new Vector3(0f,0f,90f);
+        }else if(Objct.transform.eulerAngles.z == 90f){
+            Objct.transform.eulerAngles = new Vector3(0f,0f,180f);
+        }else if(Objct.transform.eulerAngles.z == 180f){
+            Objct.transform.eulerAngles = new Vector3(0f,0f,270f);
+        }else if(Objct.transform.eulerAngles.z == 270f){
+            Objct.transform.eulerAngles = new Vector3(0f,0f,0f);
+        }
+            // Every click rechecks the whole puzzle after rotating.
+            ManPuz.CheckPuzzle();
+    }
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class selfDestroy : MonoBehaviour
+{
+    /// <summary>
+    /// Public so it can be called from a button or animation event.
+    /// </summary>
+    public void Des(){
+        Destroy(this.gameObject);
+    }
+}
