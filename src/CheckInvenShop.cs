@@ -8,6 +8,10 @@ public class CheckInvenShop: MonoBehaviour
     /// least 21 slots in this order.
     /// </summary>
     private void FixedUpdate () {
+        CheckItems();
+    }
+
+    public void CheckItems () {
 
         if (PlayerPrefs.GetInt ("ananas") < 1) {
             Items[0].SetActive (false);

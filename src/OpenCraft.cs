@@ -11,7 +11,7 @@ public class OpenCraft : MonoBehaviour
     public bool stop;
     public bool shop;
     public bool achiv;
-    public InventorySlots invn;
+    public CheckInvenShop invn;
     public CheckAchivments[] Achives;
 
     void Start()

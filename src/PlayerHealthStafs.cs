@@ -37,7 +37,7 @@ public class PlayerHealthStafs : MonoBehaviour
     {
         if (!ShildIsActive)
         {
-            hitSFX.GetComponent<SoundEat>().PlaySfx();
+            hitSFX.GetComponent<PlaySound>().PlaySeda();
             // Reduction is a percentage from ShildNums indexed by the saved skill level, in
             // integer math. Example: Damage 30 with 20 gives 30 - 600/100 = 24.
             int shodn = Damage - (Damage * ShildNums[PlayerPrefs.GetInt("ShildSkill")] / 100);
@@ -418,7 +418,7 @@ public class PlayerHealthStafs : MonoBehaviour
     IEnumerator Hungry()
     {
         HungerActive = true;
-        hitSFX.GetComponent<SoundEat>().PlaySfx();
+        hitSFX.GetComponent<PlaySound>().PlaySeda();
         #region GHDARAt hunger
         if (CurFood == 0 && CurWater == 0)
         {
