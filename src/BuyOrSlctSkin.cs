@@ -36,7 +36,7 @@ public class BuyOrSlctSkin : MonoBehaviour
     void Update()
     {
         //باید این خطر همیشه اجرا شود زیرا کوین سکه ها بعد از شروع بازی می آید و این بسیار مهم است
-        coin = PlayerPrefs.GetInt("Game Coin");
+        coin = PlayerPrefs.GetInt("Coin");
 
         //زمانی که تعدادسکه ها کمتر از قیمت است رنگ قیمت قرمز می شه
 
@@ -103,7 +103,7 @@ public class BuyOrSlctSkin : MonoBehaviour
         if (Input.GetKeyUp(KeyCode.Space))
         {
             // Releasing Space adds one coin on every frame check, from every slot in the scene.
-            PlayerPrefs.SetInt("Game Coin", coin + 1);
+            PlayerPrefs.SetInt("Coin", coin + 1);
         }
     }
 
@@ -124,7 +124,7 @@ public class BuyOrSlctSkin : MonoBehaviour
                 // Uses the coin value read in the last Update, so a purchase sees the balance as
                 // of the previous frame.
                 coin -= price;
-                PlayerPrefs.SetInt("Game Coin", coin);
+                PlayerPrefs.SetInt("Coin", coin);
                 Seda.Play();
             }
         }

@@ -445,7 +445,7 @@ public class PlayerHealthStafs : MonoBehaviour
         if (CurFood == 0 || CurWater == 0)
         {
             // The loop stops at death but HungerActive stays true, so hunger does not restart
-            // until Revive changes state.
+            // until Revive clears it.
             if (CurHealth >= 1)
             {
                 StartCoroutine("Hungry");
@@ -477,6 +477,7 @@ public class PlayerHealthStafs : MonoBehaviour
         GetComponent<CapsuleCollider2D>().enabled = true;
         transform.position = new Vector3(gameObject.transform.position.x, gameObject.transform.position.y, -1);
         dead = false;
+        HungerActive = false;
         #endregion
         CurHealth = MaxHealth;
         CurWater = MaxWater;
