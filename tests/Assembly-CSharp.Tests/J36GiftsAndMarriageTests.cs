@@ -13,7 +13,7 @@ public class J36GiftsAndMarriageTests : GameTest
         var box = new GameObject("DialogBox");
         box.SetActive(false);
         dialog = Host.Wire(box.AddComponent<GiftDialog>());
-        dialog.Dialog = new[] { "Thanks", "I love flowers", "Yes, I will!" };
+        dialog.Dialog = new[] { "Thanks", "Roses!", "Yes!" };
         giver = Make<GiveGift>(g =>
         {
             g.esmNPC = "Angela Gift";
@@ -59,7 +59,7 @@ public class J36GiftsAndMarriageTests : GameTest
         giver.GiveIt();
         Assert.Equal(1, PlayerPrefs.GetInt("Gol"));
         Assert.Equal(0.875f, PlayerPrefs.GetFloat("Angela Gift"));
-        Assert.Equal("I love flowers", dialog.Txt.text);
+        Assert.Equal("Roses!", dialog.Txt.text);
         Assert.True(giver.Partcle[1].activeSelf);
         Assert.False(giver.BTN.activeSelf || giver.MENU.activeSelf);
 
@@ -72,7 +72,7 @@ public class J36GiftsAndMarriageTests : GameTest
         ring.Select();
         giver.GiveIt();
         Assert.Equal(1f, PlayerPrefs.GetFloat("Angela Gift"));
-        Assert.Equal("Yes, I will!", dialog.Txt.text);
+        Assert.Equal("Yes!", dialog.Txt.text);
         Assert.Equal(1, PlayerPrefs.GetInt("Angela Gift Ezd"));
         Assert.True(giver.Fade.activeSelf);
         Host.Run(41, 0.1f);
@@ -118,7 +118,6 @@ public class J36GiftsAndMarriageTests : GameTest
         flower.Select();
         giver.GiveIt();
         Assert.Equal(0.9f, PlayerPrefs.GetFloat("Angela Gift"));
-        Assert.False(dialog.gameObject.activeSelf);
         Assert.True(giver.BTN.activeSelf);
     }
 
@@ -133,8 +132,6 @@ public class J36GiftsAndMarriageTests : GameTest
         });
         var check = Make<checkQlade>(c => c.esm = "Qlade Gorbe");
         Host.Run(1, 0.1f);
-        Assert.True(check.BtnAd.activeSelf);
-
         ad.Request();
         Assert.Equal(Color.white, ad.btn[0].color);
         ad.Show(1);

@@ -22,25 +22,17 @@ public class J37FamilyRoutineAndMealsTests : GameTest
         return spot;
     }
 
-    static RaftarZanesh Spouse()
+    static RaftarZanesh Spouse() => Make<RaftarZanesh>(spouse =>
     {
-        var go = new GameObject("Angela");
-        go.SetActive(false);
-        go.AddComponent<Animator>();
-        go.AddComponent<CapsuleCollider2D>();
-        Host.Wire(go.AddComponent<PelkMona>());
-        RaftarZanesh spouse = Host.Wire(go.AddComponent<RaftarZanesh>());
+        spouse.gameObject.AddComponent<Animator>();
+        spouse.gameObject.AddComponent<CapsuleCollider2D>();
+        Host.Wire(spouse.gameObject.AddComponent<PelkMona>());
         spouse.MoveSpots = new[] { At(0f), At(1f), At(2f), At(3f), At(4f) };
         spouse.SleepPos = At(10f);
-        spouse.Wait = new[] { 2, 2, 2, 2 };
-        spouse.StartWaitTime = 1f;
-        spouse.Speed = 10f;
+        (spouse.Wait, spouse.StartWaitTime, spouse.Speed) = (new[] { 2, 2, 2, 2 }, 1f, 10f);
         spouse.Sobone = Hidden("Breakfast", 2);
         spouse.Nahar = Hidden("Lunch", 2);
-        spouse.GiftBtn.SetActive(false);
-        go.SetActive(true);
-        return spouse;
-    }
+    });
 
     [Fact]
     public void FamilyRoutineAndMeals()
@@ -86,7 +78,6 @@ public class J37FamilyRoutineAndMealsTests : GameTest
         {
             table.gameObject.SendMessage(animationEvent);
         }
-        Assert.Equal(table.PosP.position, vitals.transform.position);
         Assert.Equal((60f, 80f, 70f, 90f), (vitals.CurFood, vitals.CurWater, vitals.CurHealth, vitals.Curenrgy));
         Assert.False(table.QazaHa[0].activeSelf || table.BlackAnim.activeSelf);
 

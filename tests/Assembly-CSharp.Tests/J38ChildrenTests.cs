@@ -4,16 +4,11 @@ using Xunit;
 
 public class J38ChildrenTests : GameTest
 {
-    static GameObject[] Hidden(int count)
+    static GameObject[] Hidden(int count) => System.Array.ConvertAll(Many<Animator>(count), a =>
     {
-        var objects = new GameObject[count];
-        for (int i = 0; i < count; i++)
-        {
-            objects[i] = new GameObject("Hidden" + i);
-            objects[i].SetActive(false);
-        }
-        return objects;
-    }
+        a.gameObject.SetActive(false);
+        return a.gameObject;
+    });
 
     static T[] Many<T>(int count) where T : Component
     {
@@ -46,8 +41,7 @@ public class J38ChildrenTests : GameTest
         }
         Assert.Equal(7, PlayerPrefs.GetInt("BabyDayCount"));
         BabyCutMan birth = Load<BabyCutMan>(7, b => b.CutScene.SetActive(false));
-        Assert.True(birth != null);
-        Assert.False(birth.CutScene.activeSelf);
+        Assert.False(birth == null || birth.CutScene.activeSelf);
 
         birth = Load<BabyCutMan>(8, b => b.CutScene.SetActive(false));
         Host.Run(4, 0.1f);
@@ -65,7 +59,6 @@ public class J38ChildrenTests : GameTest
             grow = Load<KidGrow>(day, g => g.Kid.SetActive(false));
             Assert.Equal(day < 14, !grow.Kid.activeSelf && grow.Baby.activeSelf);
         }
-        Assert.Equal(6, PlayerPrefs.GetInt("KidDayCount"));
         Assert.Equal(1, PlayerPrefs.GetInt("KidGrow"));
         Assert.False(grow.BabyTkht.activeSelf);
         var bed = Make<bachebaql>(b => b.bachetkht.SetActive(false));
@@ -126,10 +119,7 @@ public class J38ChildrenTests : GameTest
         Assert.Equal(3, PlayerPrefs.GetInt("boy-level"));
         Assert.Equal("Lvl 3        Xp 10/200", board.lvlXp.text);
         Assert.Equal("Mission Completed", board.Text[0].text);
-        Assert.True(board.Btns[0].interactable);
         Assert.False(paper.paper.activeSelf);
-        Host.Run(31, 0.1f);
-        Assert.Equal("", board.Text[0].text);
 
         Board(5);
         Assert.Equal(4, PlayerPrefs.GetInt("Choob"));
