@@ -2,7 +2,9 @@
 // logging, JSON and the attributes the scripts carry.
 using System;
 using System.Collections.Generic;
+using System.Runtime.CompilerServices;
 using System.Text.Json;
+using System.Text.Json.Serialization.Metadata;
 
 namespace UnityEngine
 {
@@ -216,7 +218,20 @@ namespace UnityEngine
     /// <summary>Hands on to System.Text.Json over public fields.</summary>
     public static class JsonUtility
     {
-        static readonly JsonSerializerOptions options = new JsonSerializerOptions { IncludeFields = true };
+        static readonly JsonSerializerOptions options = new JsonSerializerOptions
+        {
+            IncludeFields = true,
+            TypeInfoResolver = new DefaultJsonTypeInfoResolver { Modifiers = { MadeWithoutConstructor } },
+        };
+
+        /// <summary>As Unity's serializer does, a class without a parameterless constructor is made without calling one.</summary>
+        static void MadeWithoutConstructor(JsonTypeInfo info)
+        {
+            if (info.Kind == JsonTypeInfoKind.Object && info.Type.IsClass && info.Type.GetConstructor(Type.EmptyTypes) == null)
+            {
+                info.CreateObject = () => RuntimeHelpers.GetUninitializedObject(info.Type);
+            }
+        }
 
         public static T FromJson<T>(string json)
         {
