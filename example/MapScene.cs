@@ -26,12 +26,12 @@ public class MapScene
     }
 
     /// <summary>
-    /// The player, tagged "Player", with its vitals and what they reach: bars with their
-    /// under-bars, the hit sound, wounds and the eye blink.
+    /// The player, named "PLAYER" (Tir finds it by that name) and tagged "Player", with its vitals
+    /// and what they reach: bars with their under-bars, the hit sound, wounds and the eye blink.
     /// </summary>
     public static PlayerHealthStafs Player()
     {
-        var go = new GameObject("Player") { tag = "Player" };
+        var go = new GameObject("PLAYER") { tag = "Player" };
         go.SetActive(false);
         go.AddComponent<Animator>();
         go.AddComponent<Rigidbody2D>();

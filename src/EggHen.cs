@@ -13,9 +13,7 @@ public class EggHen : MonoBehaviour
             PlayerPrefs.GetInt(Egg.name + "Egg ndare day") == PlayerPrefs.GetInt("Day") || PlayerPrefs.GetInt(yonje.name + "feed day") == PlayerPrefs.GetInt("Day"))
         {
             Destroy(Egg.gameObject);
-            // The key is written with this object's name but read with Egg's name, so both names
-            // must match for today's check to hit.
-            PlayerPrefs.SetInt(this.gameObject.name + "Egg ndare day", PlayerPrefs.GetInt("Day"));
+            PlayerPrefs.SetInt(Egg.name + "Egg ndare day", PlayerPrefs.GetInt("Day"));
         }
     }
 

@@ -86,7 +86,7 @@ public class TreeHealth : MonoBehaviour
         }
 
         // kolesh qate
-        if(PlayerPrefs.GetString(saveName) == "KoleshQate" && PlayerPrefs.GetInt("num" + saveName) + HalfGrow == PlayerPrefs.GetInt("Day"))
+        if(PlayerPrefs.GetString(saveName) == "KoleshQate" && PlayerPrefs.GetInt("num" + saveName) + HalfGrow <= PlayerPrefs.GetInt("Day"))
         {
             this.transform.localScale = new Vector3(0.5f, 0.5f, 0.5f);
             PlayerPrefs.SetString(saveName, "NimRise");

@@ -15,7 +15,6 @@ static class ArmedPlayer
         PlayerPrefs.SetFloat("Curfood", 40);
         PlayerHealthStafs vitals = MapScene.Player();
         GameObject go = vitals.gameObject;
-        go.name = "PLAYER";
         go.SetActive(false);
         var player = go.AddComponent<Player>();
         player.TirPrefab = Host.Prefab("Bullet");

@@ -154,11 +154,12 @@ public class J08BarnAnimalsTests : GameTest
         EggHen[] hens = System.Array.ConvertAll(new[] { 3, 4, 5 }, fed =>
         {
             PlayerPrefs.SetInt(fed + "feed day", fed);
-            return Make<EggHen>(hen => hen.yonje.name = fed.ToString());
+            return Make<EggHen>(hen => { hen.yonje.name = fed.ToString(); hen.Egg.name = "Egg" + fed; });
         });
         Host.Run(1, 0.1f);
         Assert.Equal(new[] { true, true, false, true }, System.Array.ConvertAll(pens, pen => pen.activeSelf));
         Assert.Equal(new[] { false, true, false }, System.Array.ConvertAll(hens, hen => (bool)hen.Egg));
+        Assert.Equal(new[] { 5, 0, 5 }, System.Array.ConvertAll(new[] { 3, 4, 5 }, fed => PlayerPrefs.GetInt("Egg" + fed + "Egg ndare day")));
         Assert.True(need.btn.interactable && !need);
         Assert.Equal(2, GameObject.FindGameObjectsWithTag("Slime").Length);
         Assert.Equal(5, PlayerPrefs.GetInt("SlimePetDay"));

@@ -74,6 +74,21 @@ public class J11ChopTreesBreakRocksRegrowthTests : GameTest
     }
 
     [Fact]
+    public void AStumpFirstLoadedPastItsHalfDayGrowsOnFromThere()
+    {
+        PlayerPrefs.SetString("Oak1", "KoleshQate");
+        PlayerPrefs.SetInt("numOak1", 10);
+        TreeHealth tree = Tree(13);
+        Host.Run(1, 0.1f);
+        Assert.Equal(0.5f, tree.transform.localScale.x);
+        Assert.Equal("NimRise", PlayerPrefs.GetString("Oak1"));
+        PlayerPrefs.SetString("Oak1", "KoleshQate");
+        Tree(15);
+        Host.Run(1, 0.1f);
+        Assert.Equal("", PlayerPrefs.GetString("Oak1"));
+    }
+
+    [Fact]
     public void HalfGrownTreeFallsAtHalfHealthAndDropsHalf()
     {
         PlayerPrefs.SetString("Oak1", "NimRise");
