@@ -139,4 +139,30 @@ public class J11ChopTreesBreakRocksRegrowthTests : GameTest
         }
         Assert.Equal("Salem", PlayerPrefs.GetString("StringRock3"));
     }
+
+    [Fact]
+    public void TreesOutOfViewRestAndClearedOnesStayAway()
+    {
+        TreeHealth tree = Tree(3);
+        var view = MapScene.Make<CheckShowObjct>("View", v => v.root = tree.gameObject);
+        Host.Run(6, 0.1f);
+        Assert.False(tree.enabled || tree.GetComponent<Collider2D>().enabled);
+        view.gameObject.SendMessage("OnBecameVisible");
+        Assert.True(tree.enabled && tree.GetComponent<Animator>().enabled && tree.GetComponent<Collider2D>().enabled);
+
+        var shown = Make<Visible>();
+        Collider2D near = shown.gameObject.AddComponent<BoxCollider2D>();
+        var reach = Make<CheckTree>();
+        Host.Run(1, 0.1f);
+        reach.gameObject.SendMessage("OnTriggerEnter2D", near);
+        Assert.True(shown.Object.activeSelf);
+        reach.gameObject.SendMessage("OnTriggerExit2D", near);
+        Assert.False(shown.Object.activeSelf);
+
+        PlayerPrefs.SetInt("Bush4", 1);
+        var cleared = Make<DeleteTree>(d => d.esm = "Bush4");
+        Host.Run(1, 0.1f);
+        Assert.False(cleared);
+        Assert.Empty(Host.errors);
+    }
 }
