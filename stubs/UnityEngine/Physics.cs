@@ -56,7 +56,6 @@ namespace UnityEngine
 
     public enum ForceMode2D
     {
-        Force = 0,
         Impulse = 1,
     }
 

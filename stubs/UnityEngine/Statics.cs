@@ -17,7 +17,7 @@ namespace UnityEngine
         public static float time { get; internal set; }
         public static float timeScale { get; set; } = 1f;
         public static float unscaledDeltaTime { get; internal set; }
-        public static float fixedDeltaTime { get; set; } = 0.02f;
+        public static float fixedDeltaTime { get; internal set; } = 0.02f;
 
         /// <summary>The scaled time of this frame; inside FixedUpdate, the fixed step.</summary>
         public static float deltaTime
