@@ -44,7 +44,7 @@ public class MapScene
         vitals.EnBazo = new[] { 0 };
         vitals.WaterTime = 10;
         vitals.FoodTime = 15;
-        vitals.zakhm = new[] { Hidden("zakhm0"), Hidden("zakhm1"), Hidden("zakhm2") };
+        vitals.zakhm = Hidden("zakhm", 3);
         foreach (Image bar in new[] { vitals.waterBar, vitals.FoodBar, vitals.EnergyBar })
         {
             new GameObject("Zir").AddComponent<Image>().transform.SetParent(bar.transform);
@@ -71,14 +71,24 @@ public class MapScene
         return prefab;
     }
 
-    static GameObject Hidden(string name)
+    /// <summary>
+    /// count objects named name0, name1 and on, hidden as a scene holds them until shown.
+    /// </summary>
+    public static GameObject[] Hidden(string name, int count)
     {
-        var go = new GameObject(name);
-        go.SetActive(false);
-        return go;
+        var objects = new GameObject[count];
+        for (int i = 0; i < count; i++)
+        {
+            objects[i] = new GameObject(name + i);
+            objects[i].SetActive(false);
+        }
+        return objects;
     }
 
-    static Sprite[] Sprites(string name, int count)
+    /// <summary>
+    /// count blank sprites named name0, name1 and on.
+    /// </summary>
+    public static Sprite[] Sprites(string name, int count)
     {
         var sprites = new Sprite[count];
         for (int i = 0; i < count; i++)

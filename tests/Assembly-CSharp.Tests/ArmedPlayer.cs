@@ -9,11 +9,7 @@ static class ArmedPlayer
 
     public static Player Make()
     {
-        PlayerPrefs.SetFloat("CurHealth", 100);
-        PlayerPrefs.SetFloat("CurEnergy", 50);
-        PlayerPrefs.SetFloat("CurWater", 40);
-        PlayerPrefs.SetFloat("Curfood", 40);
-        PlayerHealthStafs vitals = MapScene.Player();
+        PlayerHealthStafs vitals = GameTest.SavedPlayer(100, 40, 40, 50);
         GameObject go = vitals.gameObject;
         go.SetActive(false);
         var player = go.AddComponent<Player>();

@@ -16,6 +16,18 @@ public abstract class GameTest
     }
 
     /// <summary>
+    /// The player (MapScene.Player), starting from these saved vitals.
+    /// </summary>
+    internal static PlayerHealthStafs SavedPlayer(float health, float water, float food, float energy)
+    {
+        PlayerPrefs.SetFloat("CurHealth", health);
+        PlayerPrefs.SetFloat("CurWater", water);
+        PlayerPrefs.SetFloat("Curfood", food);
+        PlayerPrefs.SetFloat("CurEnergy", energy);
+        return MapScene.Player();
+    }
+
+    /// <summary>
     /// A scene object holding T, wired and set up as the scene would hold it (see MapScene.Make).
     /// </summary>
     protected static T Make<T>(System.Action<T> setUp = null) where T : Component

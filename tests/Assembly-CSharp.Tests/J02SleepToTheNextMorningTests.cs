@@ -11,12 +11,8 @@ public class J02SleepToTheNextMorningTests : GameTest
         PlayerPrefs.SetInt("avalinSaat", 1);
         PlayerPrefs.SetInt("Hours", hours);
         PlayerPrefs.SetInt("Day", 3);
-        PlayerPrefs.SetFloat("CurHealth", 50);
-        PlayerPrefs.SetFloat("CurWater", water);
-        PlayerPrefs.SetFloat("Curfood", 40);
-        PlayerPrefs.SetFloat("CurEnergy", 30);
         Make<Clock>(c => c.LightCam.gameObject.AddComponent<Animator>());
-        PlayerHealthStafs player = MapScene.Player();
+        PlayerHealthStafs player = SavedPlayer(50, water, 40, 30);
         Make<SavePosition>(s => s.LoadNakon = true);
         SceneManager.sceneLoaded += (scene, mode) => loaded = scene.name;
         return Make<Sleep>(bed =>

@@ -4,16 +4,6 @@ using Xunit;
 
 public class J15VitalsThirstHungerDamageDeathTests : GameTest
 {
-    /// <summary>The player, starting from these saved vitals.</summary>
-    internal static PlayerHealthStafs Player(float health, float water, float food, float energy)
-    {
-        PlayerPrefs.SetFloat("CurHealth", health);
-        PlayerPrefs.SetFloat("CurWater", water);
-        PlayerPrefs.SetFloat("Curfood", food);
-        PlayerPrefs.SetFloat("CurEnergy", energy);
-        return MapScene.Player();
-    }
-
     internal static AudioSource HitSound(PlayerHealthStafs vitals)
     {
         return vitals.hitSFX.GetComponent<PlaySound>().Seda;
@@ -22,7 +12,7 @@ public class J15VitalsThirstHungerDamageDeathTests : GameTest
     [Fact]
     public void VitalsThirstHungerDamageDeath()
     {
-        PlayerHealthStafs vitals = Player(100, 1, 40, 0);
+        PlayerHealthStafs vitals = SavedPlayer(100, 1, 40, 0);
         var energy = Make<showEnergy>(e => e.gameObject.AddComponent<Image>());
         var fridge = Make<StatsYakhchal>(s =>
         {
@@ -67,7 +57,7 @@ public class J15VitalsThirstHungerDamageDeathTests : GameTest
     [Fact]
     public void PoisonHurtsEachSecondWithoutStackingUntilDeath()
     {
-        PlayerHealthStafs vitals = Player(55, 80, 80, 90);
+        PlayerHealthStafs vitals = SavedPlayer(55, 80, 80, 90);
         var poison = Make<poisnActive>();
         Host.Run(1, 0.5f);
         Collider2D body = vitals.GetComponent<CapsuleCollider2D>();
@@ -91,7 +81,7 @@ public class J15VitalsThirstHungerDamageDeathTests : GameTest
     public void ADeathSavedOnAnEarlierDayIsKeptOnReload()
     {
         PlayerPrefs.SetInt("Day", 2);
-        PlayerHealthStafs vitals = Player(0, 10, 10, 10);
+        PlayerHealthStafs vitals = SavedPlayer(0, 10, 10, 10);
         Host.Run(5, 0.5f);
         Assert.True(vitals.dead);
         Assert.Equal(10, vitals.CurWater);

@@ -10,7 +10,7 @@ public class J16RespawnOrReviveAfterDeathTests : GameTest
     static DeathBtns StarvingPlayer()
     {
         PlayerPrefs.SetInt("level", 2);
-        PlayerHealthStafs vitals = J15VitalsThirstHungerDamageDeathTests.Player(5, 0, 0, 50);
+        PlayerHealthStafs vitals = SavedPlayer(5, 0, 0, 50);
         Host.Wire(vitals.gameObject.AddComponent<Player>());
         Make<ActivateShild>(s =>
         {

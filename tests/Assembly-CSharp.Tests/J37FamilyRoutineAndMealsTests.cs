@@ -4,17 +4,6 @@ using Xunit;
 
 public class J37FamilyRoutineAndMealsTests : GameTest
 {
-    static GameObject[] Hidden(string name, int count)
-    {
-        var objects = new GameObject[count];
-        for (int i = 0; i < count; i++)
-        {
-            objects[i] = new GameObject(name + i);
-            objects[i].SetActive(false);
-        }
-        return objects;
-    }
-
     static Transform At(float x)
     {
         var spot = new GameObject("Spot").transform;
@@ -30,8 +19,8 @@ public class J37FamilyRoutineAndMealsTests : GameTest
         spouse.MoveSpots = new[] { At(0f), At(1f), At(2f), At(3f), At(4f) };
         spouse.SleepPos = At(10f);
         (spouse.Wait, spouse.StartWaitTime, spouse.Speed) = (new[] { 2, 2, 2, 2 }, 1f, 10f);
-        spouse.Sobone = Hidden("Breakfast", 2);
-        spouse.Nahar = Hidden("Lunch", 2);
+        spouse.Sobone = MapScene.Hidden("Breakfast", 2);
+        spouse.Nahar = MapScene.Hidden("Lunch", 2);
     });
 
     [Fact]
@@ -41,12 +30,8 @@ public class J37FamilyRoutineAndMealsTests : GameTest
         PlayerPrefs.SetInt("Day", 5);
         PlayerPrefs.SetInt("avalinSaat", 1);
         PlayerPrefs.SetInt("Hours", 7);
-        PlayerPrefs.SetFloat("CurHealth", 50f);
-        PlayerPrefs.SetFloat("CurWater", 30f);
-        PlayerPrefs.SetFloat("Curfood", 20f);
-        PlayerPrefs.SetFloat("CurEnergy", 85f);
         var clock = Make<Clock>(c => c.LightCam.gameObject.AddComponent<Animator>());
-        PlayerHealthStafs vitals = MapScene.Player();
+        PlayerHealthStafs vitals = SavedPlayer(50f, 30f, 20f, 85f);
         RaftarZanesh spouse = Spouse();
         var talk = Make<DialogZanesh>(d =>
         {

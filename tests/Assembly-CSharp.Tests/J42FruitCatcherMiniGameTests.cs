@@ -90,11 +90,6 @@ public class J42FruitCatcherMiniGameTests : GameTest
         return parts;
     }
 
-    static Sprite[] Sprites()
-    {
-        return new[] { new Sprite(), new Sprite(), new Sprite() };
-    }
-
     [Fact]
     public void FruitCatcherMiniGame()
     {
@@ -129,7 +124,7 @@ public class J42FruitCatcherMiniGameTests : GameTest
         Assert.True(reward.tik.activeSelf);
         Assert.Null(reward.GetComponent<Button>());
 
-        var skin = Make<SkinMive>(s => { s.Parts = Renderers(8); s.sar = s.badan = s.dahan = s.pa = s.pelk = Sprites(); });
+        var skin = Make<SkinMive>(s => { s.Parts = Renderers(8); s.sar = s.badan = s.dahan = s.pa = s.pelk = MapScene.Sprites("Skin", 3); });
         BuyOrSlctSkin slot = Slot("Skin2", 2, 300);
         Host.Run(1, 0.1f);
         slot.select();
@@ -220,8 +215,8 @@ public class J42FruitCatcherMiniGameTests : GameTest
     {
         PlayerPrefs.SetInt("Coin", 100);
         PlayerPrefs.SetInt("ForokhteZamin1", 1);
-        var hats = Make<MangeCustomMive>(c => c.Custom = Sprites());
-        var ground = Make<ZaminManage>(z => { z.Parts = Renderers(7); z.skin = Sprites(); });
+        var hats = Make<MangeCustomMive>(c => c.Custom = MapScene.Sprites("Skin", 3));
+        var ground = Make<ZaminManage>(z => { z.Parts = Renderers(7); z.skin = MapScene.Sprites("Skin", 3); });
         BuyOrSlctSkin dear = Slot("Hat1", 1, 101, custom: true), hat = Slot("Hat2", 2, 100, custom: true), floor = Slot("Zamin1", 1, 500, ground: true);
         Host.Run(1, 0.1f);
         dear.select();

@@ -4,16 +4,6 @@ using Xunit;
 
 public class J44UnicornJumperMiniGameTests : GameTest
 {
-    static GameObject[] Hidden(string name)
-    {
-        var objects = new[] { new GameObject(name + 0), new GameObject(name + 1), new GameObject(name + 2) };
-        foreach (GameObject o in objects)
-        {
-            o.SetActive(false);
-        }
-        return objects;
-    }
-
     static UnicornAnim Unicorn()
     {
         return Make<UnicornAnim>(u =>
@@ -43,7 +33,7 @@ public class J44UnicornJumperMiniGameTests : GameTest
     public void UnicornJumperMiniGame()
     {
         PlayerPrefs.SetInt("Badkonak", 5);
-        GameObject[] levels = Hidden("Level"), skies = Hidden("Sky");
+        GameObject[] levels = MapScene.Hidden("Level", 3), skies = MapScene.Hidden("Sky", 3);
         var highlight = new GameObject("Doresh");
         LvlSelectUni[] buttons = new LvlSelectUni[3];
         for (int i = 0; i < 3; i++)
@@ -64,8 +54,8 @@ public class J44UnicornJumperMiniGameTests : GameTest
         Assert.Equal(1, highlight.transform.position.x);
 
         Host.NewScene("Unicorn");
-        levels = Hidden("Level");
-        Make<LvlSelectUni>(b => (b.biron, b.Marhle, b.Sky) = (true, levels, Hidden("Sky")));
+        levels = MapScene.Hidden("Level", 3);
+        Make<LvlSelectUni>(b => (b.biron, b.Marhle, b.Sky) = (true, levels, MapScene.Hidden("Sky", 3)));
         var platform = Prefab<Platform>("Platform");
         platform.JumpForce = 20;
         var level = Make<PlatformGenerate>(g => (g.Platform, g.TedadPlatform, g.minY, g.MaxY, g.Map) = (new[] { platform.gameObject }, 5, 2, 4, true));

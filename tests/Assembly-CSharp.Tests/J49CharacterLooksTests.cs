@@ -5,17 +5,12 @@ public class J49CharacterLooksTests : GameTest
 {
     static readonly Color[] Colors = { Color.red, Color.green, Color.black };
 
-    static Sprite[] Two()
-    {
-        return new[] { new Sprite(), new Sprite() };
-    }
-
     [Fact]
     public void CharacterLooks()
     {
         PlayerPrefs.SetInt("RangMo", 2);
         var hair = Make<changeColor>(c => { c.colors = Colors; c.save = "RangMo"; c.menu = true; });
-        var hat = Make<ChangeThings>(t => { t.options = Two(); t.save = "Kolah"; t.menu = true; });
+        var hat = Make<ChangeThings>(t => { t.options = MapScene.Sprites("Look", 2); t.save = "Kolah"; t.menu = true; });
         var wound = Make<ZakhmSelect>(z =>
         {
             z.zakhms = new[] { new GameObject("z0"), new GameObject("z1"), new GameObject("z2") };
@@ -73,7 +68,7 @@ public class J49CharacterLooksTests : GameTest
                 c.OtherPart[i] = new GameObject("p" + i).AddComponent<SpriteRenderer>();
             }
         });
-        var zin = Make<ChangeThings>(t => { t.options = Two(); t.save = "Zin"; t.menu = t.Zinmenu = true; });
+        var zin = Make<ChangeThings>(t => { t.options = MapScene.Sprites("Look", 2); t.save = "Zin"; t.menu = t.Zinmenu = true; });
         Host.Run(1, 0.1f);
         Assert.Equal(Color.green, body.part.color);
         Assert.All(body.OtherPart, p => Assert.Equal(Color.green, p.color));
@@ -131,11 +126,11 @@ public class J49CharacterLooksTests : GameTest
         var skin = Make<randomSkin>(s =>
         {
             s.adad = 1;
-            s.SarS = Two();
-            s.badnS = Two();
-            s.das1S = Two();
-            s.pa1S = Two();
-            s.pelka = Two();
+            s.SarS = MapScene.Sprites("Look", 2);
+            s.badnS = MapScene.Sprites("Look", 2);
+            s.das1S = MapScene.Sprites("Look", 2);
+            s.pa1S = MapScene.Sprites("Look", 2);
+            s.pelka = MapScene.Sprites("Look", 2);
             s.Rangs = Colors;
             s.Chshm = s.pelk = true;
         });
