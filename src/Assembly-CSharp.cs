@@ -725,6 +725,8 @@ public class Hack : MonoBehaviour
 	/// </summary>
 	public void startBtn()
 	{
+		this.coin = PlayerPrefs.GetInt("Coin");
+		this.renderMoney();
 		if (this.coin >= 250)
 		{
 			this.coin -= 250;
@@ -846,6 +848,7 @@ public class Hack : MonoBehaviour
 	{
 		if (this.money > 1)
 		{
+			this.coin = PlayerPrefs.GetInt("Coin");
 			this.coin += this.money;
 			PlayerPrefs.SetInt("Coin", this.coin);
 			this.renderMoney();
@@ -985,6 +988,8 @@ public class LuckySpin : MonoBehaviour
 	/// </summary>
 	public void startSpin()
 	{
+		this.coin = PlayerPrefs.GetInt("Coin");
+		this.money.text = "Coin: " + this.coin;
 		if (this.coin >= 100)
 		{
 			base.StartCoroutine("spinTime");
@@ -1039,6 +1044,7 @@ public class LuckySpin : MonoBehaviour
 		this.random1 = int.Parse(this.num1.text);
 		this.random2 = int.Parse(this.num2.text);
 		this.random3 = int.Parse(this.num3.text);
+		this.coin = PlayerPrefs.GetInt("Coin");
 		// Any pair pays 300; three of a kind pays that as well and then the jackpot, which resets
 		// to 1000.
 		if (this.random1 == this.random2 || this.random1 == this.random3 || this.random2 == this.random3)

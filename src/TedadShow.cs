@@ -8,11 +8,12 @@ public class TedadShow : MonoBehaviour {
 	// Use this for initialization
 	void Start()
     {
-       
+        txt = GetComponent<Text>();
 	}
 
     private void LateUpdate()
     {
         roh = PlayerPrefs.GetInt("roh");
+        txt.text = "" + roh;
     }
 }

@@ -73,6 +73,34 @@ public class J45CodeGuessAndLuckySpinTests : GameTest
     }
 
     [Fact]
+    public void CodeRoundsAndSpinsSpendAndPayTheSavedCoins()
+    {
+        PlayerPrefs.SetInt("Coin", 2300);
+        Hack hack = MakeHack(7);
+        var spin = Make<LuckySpin>();
+        Host.Run(1, 0.1f);
+        hack.startBtn();
+        GuessUntilRight(hack);
+        hack.Collect();
+        Assert.Equal(2550, PlayerPrefs.GetInt("Coin"));
+
+        spin.startSpin();
+        Host.Run(10, 0.1f);
+        spin.stopSpin();
+        Host.Run(15, 0.1f);
+        int a = int.Parse(spin.num1.text), b = int.Parse(spin.num2.text), c = int.Parse(spin.num3.text);
+        int afterSpin = 2450 + (a == b || a == c || b == c ? 300 : 0) + (a == b && b == c ? 1050 : 0);
+        Assert.Equal(afterSpin, PlayerPrefs.GetInt("Coin"));
+
+        hack.startBtn();
+        Assert.Equal(afterSpin - 250, PlayerPrefs.GetInt("Coin"));
+        Assert.Equal("Coin: " + (afterSpin - 250), hack.coin1.text);
+        spin.startSpin();
+        Assert.Equal(afterSpin - 350, PlayerPrefs.GetInt("Coin"));
+        Assert.Equal("Coin: " + (afterSpin - 350), spin.money.text);
+    }
+
+    [Fact]
     public void LosingEveryHeartShowsTheAnswerAndCollectsNothing()
     {
         PlayerPrefs.SetInt("Coin", 300);

@@ -114,6 +114,18 @@ public class J50MenusAndInventoryPanelsTests : GameTest
     }
 
     [Fact]
+    public void SpiritCounterShowsTheSavedRoh()
+    {
+        PlayerPrefs.SetInt("roh", 3);
+        var counter = Make<TedadShow>(c => c.gameObject.AddComponent<Text>());
+        Host.Run(1, 0.1f);
+        Assert.Equal("3", counter.GetComponent<Text>().text);
+        PlayerPrefs.SetInt("roh", 2);
+        Host.Run(1, 0.1f);
+        Assert.Equal("2", counter.GetComponent<Text>().text);
+    }
+
+    [Fact]
     public void PromptsShowOnlyWhileThePlayerIsInside()
     {
         JoyStick2 joy = new GameObject("Joy").AddComponent<JoyStick2>();
