@@ -40,6 +40,13 @@ public class J45CodeGuessAndLuckySpinTests : GameTest
         }
     }
 
+    /// <summary>What the stopped reels pay: 300 for any pair, and the prize as well for three of a kind.</summary>
+    static int Won(LuckySpin spin, int prize)
+    {
+        int a = int.Parse(spin.num1.text), b = int.Parse(spin.num2.text), c = int.Parse(spin.num3.text);
+        return (a == b || a == c || b == c ? 300 : 0) + (a == b && b == c ? prize : 0);
+    }
+
     [Fact]
     public void CodeGuessAndLuckySpin()
     {
@@ -66,9 +73,7 @@ public class J45CodeGuessAndLuckySpinTests : GameTest
         Assert.True(spin.stopBtn.interactable);
         spin.stopSpin();
         Host.Run(15, 0.1f);
-        int a = int.Parse(spin.num1.text), b = int.Parse(spin.num2.text), c = int.Parse(spin.num3.text);
-        int won = (a == b || a == c || b == c ? 300 : 0) + (a == b && b == c ? 1050 : 0);
-        Assert.Equal(1650 + won, PlayerPrefs.GetInt("Coin"));
+        Assert.Equal(1650 + Won(spin, 1050), PlayerPrefs.GetInt("Coin"));
         Assert.True(spin.startBtn.interactable);
     }
 
@@ -88,8 +93,7 @@ public class J45CodeGuessAndLuckySpinTests : GameTest
         Host.Run(10, 0.1f);
         spin.stopSpin();
         Host.Run(15, 0.1f);
-        int a = int.Parse(spin.num1.text), b = int.Parse(spin.num2.text), c = int.Parse(spin.num3.text);
-        int afterSpin = 2450 + (a == b || a == c || b == c ? 300 : 0) + (a == b && b == c ? 1050 : 0);
+        int afterSpin = 2450 + Won(spin, 1050);
         Assert.Equal(afterSpin, PlayerPrefs.GetInt("Coin"));
 
         hack.startBtn();
