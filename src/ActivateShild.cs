@@ -55,10 +55,11 @@ public class ActivateShild : MonoBehaviour
         }
     }
     /// <summary>
-    /// Only restores the button; a countdown already running keeps ticking and decrementing.
+    /// Restores the button and stops a countdown already running.
     /// </summary>
     public void resetShild()
     {
+        StopCoroutine("ColdDownShild");
         GetComponent<Button>().interactable = true;
         Sec.gameObject.SetActive(false);
         ColdDownTime = 9;

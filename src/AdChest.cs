@@ -43,7 +43,7 @@ public class AdChest : MonoBehaviour {
                 // prize itself.
                 PlayerPrefs.SetInt("Coin", PlayerPrefs.GetInt("Coin") + Jaiize[ii]);
                 if (PlayerPrefs.GetString("Zabane Bazi") == "English") {
-                    txt.text = "You Recieved" + Jaiize[ii] + "Coins" ;
+                    txt.text = "You Recieved " + Jaiize[ii] + " Coins" ;
                 }
                 else {
                     txt.text = "ﯼﺩﺮﮐ ﺖﻓﺎﯾﺭﺩ ﻪﮑﺳ" +Jaiize[ii];

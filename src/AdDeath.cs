@@ -52,9 +52,10 @@ public class AdDeath : MonoBehaviour
             }
         },
         (zoneId) => { // onNoAdAvailable
-            // The button is left as it was here, so a button enabled earlier stays usable.
+            // The ad held from before may be shown already, so the button waits for a new one.
             Debug.Log("no Ad Available");
             txt.text = "no Ad Available";
+            btn.interactable = false;
             Request();
         },
         (error) => { // onError

@@ -38,7 +38,7 @@ public class AnimalHealth : MonoBehaviour
         currentHealth = MaxHealth;
         // Stays hidden until SpawnDay days have passed since its saved death day. On day 0, or
         // with Hamishe, it always appears.
-        if (PlayerPrefs.GetInt(gameObject.name+ "Dead Day") + SpawnDay >= PlayerPrefs.GetInt("Day") && PlayerPrefs.GetInt("Day") > 0 && Hamishe==false)
+        if (PlayerPrefs.GetInt(gameObject.name+ "Dead Day") + SpawnDay > PlayerPrefs.GetInt("Day") && PlayerPrefs.GetInt("Day") > 0 && Hamishe==false)
         {
             gameObject.SetActive(false);
         }
@@ -76,7 +76,11 @@ public class AnimalHealth : MonoBehaviour
                 else if (dead == true || Snowman)
                 {
                     Des();
-                    PlayerPrefs.SetInt(AchivName, PlayerPrefs.GetInt(AchivName) + 1);
+                    // A carcass animal was counted in Die already.
+                    if (Snowman)
+                    {
+                        PlayerPrefs.SetInt(AchivName, PlayerPrefs.GetInt(AchivName) + 1);
+                    }
                 }
             }
         }

@@ -902,7 +902,7 @@ public class Hack : MonoBehaviour
 
 	public GameObject[] hearts;
 
-	private string strNum;
+	private string strNum = "00";
 
 	private int pass;
 

@@ -206,7 +206,7 @@ public class BuildDecors : MonoBehaviour
             }
             Destroy(Btns.gameObject);
             tik.SetActive(true);
-            if (decor.gameObject != null)
+            if (decor != null)
             {
                 decor.SetActive(true);
             }

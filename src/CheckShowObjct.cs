@@ -12,8 +12,8 @@ public class CheckShowObjct : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        // After half a second everything is switched off; OnBecameVisible then re-enables trees
-        // that are in view.
+        // After half a second everything is switched off, unless the tree was seen by then;
+        // OnBecameVisible re-enables trees that come into view later.
         StartCoroutine("FrstFals");
     }
 
@@ -27,6 +27,8 @@ public class CheckShowObjct : MonoBehaviour
 
     public void OnBecameVisible()
     {
+        // A tree seen before the first half second is not switched off by FrstFals.
+        StopCoroutine("FrstFals");
         root.GetComponent<TreeHealth>().enabled = true;
         root.GetComponent<Animator>().enabled = true;
         root.GetComponent<AudioSource>().enabled = true;

@@ -76,6 +76,7 @@ public class FishManager : MonoBehaviour
             PlayerPrefs.SetInt("FishesDay", Day);
         }
         ekhtlafDay = Day - oldDay;
+        PlayerPrefs.SetInt("FishesDay", Day);
         LoadData();
         Startfish();
 
@@ -158,7 +159,7 @@ public class FishManager : MonoBehaviour
             
             if (ekhtlafDay > 0)
             {
-                for (int i = 0; i < AdultPrefab.Length; i++)
+                for (int i = 0; i < AdultPrefab.Length && AllFishes < Limit; i++)
                 {
                     int objectCount = CountObjectsWithID(i);
                     if (objectCount > 1)

@@ -48,6 +48,7 @@ public class Fishing : MonoBehaviour {
 	public void EndFishing () {
 		endBtn.SetActive (false);
 		Fishingg = false;
+		StopCoroutine ("FishingTime");
 		AnimPlyr.SetBool ("Fishing" , false);
 		StartCoroutine ("TrueBtn");
 		// A catch counts only while the bite particle is alive, between the bite and the 3.7

@@ -57,7 +57,7 @@ public class HapoFollow : MonoBehaviour
         int current = PlayerPrefs.GetInt("Dog Level");
         // Size grows with level; level 0 gives 0.36 and level 20 gives 0.56 on every axis.
         transform.localScale = new Vector3(0.36f + current * 0.01f, 0.36f + current * 0.01f, 0.36f + current * 0.01f);
-        // Level 5 gives 130 + 5 * 13 = 195 health at start, while Revive uses a different formula.
+        // Level 5 gives 130 + 5 * 13 = 195 health at start, and Revive gives the same.
         MaxHealth = 130 + current * 13;
         CurHealth = MaxHealth;
         // A death saved in PlayerPrefs survives reloads, so the dog starts down until revived.
@@ -242,9 +242,8 @@ public class HapoFollow : MonoBehaviour
         ReviveBtn.SetActive(false);
 
         int num = PlayerPrefs.GetInt("Dog Level");
-        // Revived health is 100 + 12 per level, e.g. level 5 gives 160, less than the 195 a fresh
-        // start gives.
-        MaxHealth = 100 + num * 12;
+        // Revived health is what a fresh start gives, 130 + 13 per level.
+        MaxHealth = 130 + num * 13;
         CurHealth = MaxHealth;
         Anim.SetBool("attck", false);
     }

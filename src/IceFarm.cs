@@ -127,8 +127,8 @@ public class IceFarm : MonoBehaviour
                 }
                 else if (FruitTosave == FruitNames[3])
                 {
-                    // Arguments are sprites, fruit index, days rolled back after a harvest, and
-                    // the achievement points added.
+                    // Arguments are sprites, fruit index, days rolled back after a harvest (unused:
+                    // regrowth starts from the sprite shown), and the achievement points added.
                     Harvest(Num, DarkShine, 3, 6,2);
                 }
             }
@@ -179,12 +179,13 @@ public class IceFarm : MonoBehaviour
 
         int OldSeedNum = PlayerPrefs.GetInt(SelectedSeed + "Seed");
         PlayerPrefs.SetInt(SelectedSeed + "Seed", OldSeedNum - 1);
+        BazrReady = OldSeedNum - 1 >= 1;
         CheckSeed();
     }
     /// <summary>
     /// With more harvests left, the plot drops to the third-from-last sprite and its planting day
-    /// moves DayKasr days earlier. With 4 sprites and DayKasr 4, it must regrow from stage 1 back
-    /// to 3.
+    /// moves back to that stage, so a reload shows it too. With 4 sprites, it must regrow from
+    /// stage 1 back to 3.
     /// </summary>
     void Harvest(int PlantNum, Sprite[] Plants,int FruitNum,int DayKasr,int achivNum)
     {
@@ -192,16 +193,15 @@ public class IceFarm : MonoBehaviour
         
         if(FruitNumber <= 1)
         {
-            // An empty string matches no fruit name, so CheckDay leaves the plot tilled but
-            // unplanted.
-            PlayerPrefs.SetString(Grounds[PlantNum].name, "");
+            // Saved as tilled, so CheckDay leaves the plot tilled but unplanted.
+            PlayerPrefs.SetString(Grounds[PlantNum].name, "Shokhm");
             FruitRenderers[PlantNum].sprite = null;
         }
         else
         {
             int AfterHarvestNum = Plants.Length - 3;
             FruitRenderers[PlantNum].sprite = Plants[AfterHarvestNum];
-            PlayerPrefs.SetInt(Grounds[PlantNum].name + " Day", Day- DayKasr);
+            PlayerPrefs.SetInt(Grounds[PlantNum].name + " Day", Day- AfterHarvestNum);
             PlayerPrefs.SetInt(Grounds[PlantNum].name + " Have", FruitNumber -1);
         }
         Reside[PlantNum] = false;
@@ -215,8 +215,7 @@ public class IceFarm : MonoBehaviour
         backShineBtn.transform.position = BTNs[SeedNum].position;
         SelectedSeed = FruitNames[SeedNum];
         int SeedNumb = PlayerPrefs.GetInt(SelectedSeed + "Seed");
-        // Planting needs at least one seed. This is checked only on selection, so the count can
-        // reach zero while BazrReady is still true.
+        // Planting needs at least one seed; Plant checks it again after each seed it takes.
         BazrReady = SeedNumb >= 1;
     }
 

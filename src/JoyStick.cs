@@ -22,7 +22,7 @@ public class JoyStick : MonoBehaviour
         {
             touchStart = true;
             pointB =
-                Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x + transform.position.x, Input.mousePosition.y + transform.position.y, Camera.main.transform.position.z));
+                Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, Camera.main.transform.position.z));
         }
         else { touchStart = false; }
     }

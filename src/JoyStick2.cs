@@ -133,11 +133,10 @@ public class JoyStick2 : MonoBehaviour, IPointerDownHandler, IPointerUpHandler, 
             // The second assignment replaces the first, leaving only rotation frozen.
             AsbRigid.constraints = RigidbodyConstraints2D.FreezeRotation;
             SAsb = AsbRigid.velocity.magnitude / 4f;
-            AsbAnim.SetFloat("speed", Mathf.Abs(AsbRigid.velocity.x + AsbRigid.velocity.y));
+            AsbAnim.SetFloat("speed", AsbRigid.velocity.magnitude);
             AsbAnim.SetFloat("Multi", SAsb);
-            // Adding x and y can cancel, so diagonal motion like (3,-3) counts as stopped and
-            // shows the button.
-            if (Mathf.Abs(AsbRigid.velocity.x + AsbRigid.velocity.y) > 0)
+            // Any motion, diagonal like (3,-3) too, hides the button.
+            if (AsbRigid.velocity.magnitude > 0)
             {
                 asbBtn.SetActive(false);
                 if (editAsb)
@@ -176,7 +175,7 @@ public class JoyStick2 : MonoBehaviour, IPointerDownHandler, IPointerUpHandler, 
             }
             // Animation rate is speed over 4; e.g. 6 gives 1.5.
             S = Player.velocity.magnitude / 4f;
-            Anim.SetFloat("speed", Mathf.Abs(Player.velocity.x + Player.velocity.y));
+            Anim.SetFloat("speed", Player.velocity.magnitude);
             Anim.SetFloat("Multi", S);
 
         }

@@ -21,12 +21,13 @@ public class LevelUp : MonoBehaviour
     {
         index = PlayerPrefs.GetInt("level");
         HealStaf = FindObjectOfType<PlayerHealthStafs>();
+        nextTime = Time.time;
     }
 
     // Update is called once per frame
     void Update()
     {
-        // Runs once a second; nextTime starts at 0 so the first frame checks.
+        // Runs once a second; nextTime starts at the load time so the first frame checks.
         if (Time.time >= nextTime)
         {
             XpNeed = 50 + 215 * index;

@@ -110,15 +110,16 @@ public class ManageTabrMabar : MonoBehaviour
         BazoInt = PlayerPrefs.GetInt("BazoBand");
         GunInt = PlayerPrefs.GetInt("Gun");
         
-        // Only the stored value is clamped; BazoInt keeps the out-of-range number for the sprite
-        // lookup below in this same call.
+        // The stored value and BazoInt are clamped alike, so the sprite lookup below stays in range.
         if (BazoInt >= 8)
         {
             PlayerPrefs.SetInt("BazoBand", 7);
+            BazoInt = 7;
         }
         if (BazoInt < 0)
         {
             PlayerPrefs.SetInt("BazoBand", 6);
+            BazoInt = 6;
         }
         Tabar.sprite = TabrUp[tabrint];
         JaTabar.sprite = TabrUp[tabrint];
@@ -176,6 +177,7 @@ public class ManageTabrMabar : MonoBehaviour
         if (BazoInt >= 8)
         {
             PlayerPrefs.SetInt("BazoBand", 7);
+            BazoInt = 7;
         }
 
         Lebas.sprite = lebasUp[lebasInt];

@@ -121,6 +121,8 @@ public class Moshtari : MonoBehaviour
         // The customer leaves once both orders are served.
         if (sefarsh1 == "dad" && sefarsh2 == "dad")
         {
+            // Cleared so that taps while the customer leaves start no second departure.
+            sefarsh1 = "";
             StartCoroutine("SefareshMojadad");
         }
     }

@@ -43,9 +43,13 @@ public class PastilSaz : MonoBehaviour {
 
     public void Asiab()
     {
-        // Only the first two materials are checked, yet all are subtracted; extra materials can go
-        // negative.
-        if (tedad[0] >= tedadNeed[0] && tedad[1] >= tedadNeed[1])
+        // Every material is checked before any is subtracted.
+        bool enough = true;
+        for (int i = 0; i < tedad.Length; i++)
+        {
+            enough = enough && tedad[i] >= tedadNeed[i];
+        }
+        if (enough)
         {
             for (int i = 0; i < tedad.Length; i++)
             {

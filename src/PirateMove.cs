@@ -103,13 +103,12 @@ public class PirateMove : MonoBehaviour
         GetComponent<animationFloat>().enabled = true;
     }
     /// <summary>
-    /// Damages the player once per overlapping collider on layer, so a player with two colliders in
-    /// range takes Damage twice.
+    /// Damages the player once when any of its colliders on layer is in range.
     /// </summary>
     void Attack()
     {
         Collider2D[] hps = Physics2D.OverlapCircleAll(attckPoint.position, attackRange, layer);
-        foreach (Collider2D hp in hps)
+        if (hps.Length > 0)
         {
             PlyrHeal.TakeDamage(Damage);
         }

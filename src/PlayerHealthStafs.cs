@@ -249,7 +249,7 @@ public class PlayerHealthStafs : MonoBehaviour
             }
             ZirEnergyBar.color = Color.white;
             EnergyBar.color = Color.white;
-        }else if(Curenrgy <= 10)
+        }else if(Curenrgy <= MaxEnrgy / 4)
         {
             if (InvetoryObj.activeSelf)
             {
@@ -371,8 +371,9 @@ public class PlayerHealthStafs : MonoBehaviour
             DieWithoutBlood();
         }
         yield return new WaitForSeconds(1);
-        // TedadPoisn is already incremented, so ticks 1 to 10 continue and the 11th stops.
-        if (TedadPoisn <= 10)
+        // TedadPoisn is already incremented, so ticks 1 to 10 continue and the 11th stops; death
+        // ends the poison.
+        if (TedadPoisn <= 10 && !dead)
         {
             StartCoroutine("poisenTime");
         }else
@@ -511,6 +512,8 @@ public class PlayerHealthStafs : MonoBehaviour
         asbCod = FindObjectOfType<SvarShodnAsb>();
         AnimP = GetComponent<Animator>();
         RigidP = GetComponent<Rigidbody2D>();
+        // Read only at start, so a change to BazoBand takes effect on the next load.
+        AddBazo = PlayerPrefs.GetInt("BazoBand");
         // Max values must be computed before the current values are filled from them below.
         CheckHealthMealth();
         StartCoroutine("WaterIE");
@@ -564,8 +567,6 @@ public class PlayerHealthStafs : MonoBehaviour
             zakhm[2].SetActive(true);
         }
         #endregion
-        // Read only at start, so a change to BazoBand takes effect on the next load.
-        AddBazo = PlayerPrefs.GetInt("BazoBand");
     }
 
 

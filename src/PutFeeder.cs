@@ -10,8 +10,8 @@ public class PutFeeder : MonoBehaviour {
   public bool yonje;
 
   private void Start() {
-    // A missing key reads as 0, so on day 0 an unused feeder already shows as filled.
-    if (PlayerPrefs.GetInt(gameObject.name + "feed day") == PlayerPrefs.GetInt("Day")) {
+    // A feeder never filled has no key, so on day 0 it does not show as filled.
+    if (PlayerPrefs.HasKey(gameObject.name + "feed day") && PlayerPrefs.GetInt(gameObject.name + "feed day") == PlayerPrefs.GetInt("Day")) {
       YonjeObjct.SetActive(true);
       GetComponent<BoxCollider2D>().enabled = false;
     }

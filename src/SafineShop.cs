@@ -48,7 +48,7 @@ public class SafineShop : MonoBehaviour
             {
                 txtAdad[i].color = Color.white;
             }
-            else
+            else if (txtAdad[i])
             {
                 txtAdad[i].color = Color.red;
             }

@@ -17,9 +17,9 @@ public class SheepHarvst : MonoBehaviour
     private void Start(){
         milkbtnCod = FindObjectOfType<MilkBtn>();
 
-        // A day counts if the linked feeder was filled the previous day, or if this sheep has not
+        // A day counts if the linked feeder was filled the previous day and this sheep has not
         // been counted yet today.
-        if(PlayerPrefs.GetInt(yonje.gameObject.name + "feed day") + 1 == PlayerPrefs.GetInt("Day") ||
+        if(PlayerPrefs.GetInt(yonje.gameObject.name + "feed day") + 1 == PlayerPrefs.GetInt("Day") &&
         PlayerPrefs.GetInt(gameObject.name + "Hesab Shode") < PlayerPrefs.GetInt("Day")){
             if(PlayerPrefs.GetInt(gameObject.name + "pashmesh") == 1){
                 // Recording the counted day keeps a scene reload on the same day from adding

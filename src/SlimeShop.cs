@@ -68,8 +68,8 @@ public class SlimeShop : MonoBehaviour {
 
         if(slime == true)
         {
-            // Strictly greater: with exactly moneyNeed coins the purchase is refused.
-            if (money > moneyNeed)
+            // With exactly moneyNeed coins the purchase goes through.
+            if (money >= moneyNeed)
             {
                 money -= moneyNeed;
                 Seda.Play();
@@ -94,7 +94,7 @@ public class SlimeShop : MonoBehaviour {
         }
         else
         {
-            if (money > moneyNeed)
+            if (money >= moneyNeed)
             {
                 money -= moneyNeed;
                 Seda.Play();

@@ -40,7 +40,10 @@ public class TechSell : MonoBehaviour {
 
         for (int i = 0; i < txtAdad.Length; i++)
         {
-            txtAdad[i].text = "" + tedadNiaz[i];
+            if (txtAdad[i] != null)
+            {
+                txtAdad[i].text = "" + tedadNiaz[i];
+            }
         }
 
         if(PlayerPrefs.GetInt(EsmDasga) >= 1)
@@ -59,7 +62,7 @@ public class TechSell : MonoBehaviour {
             {
                 txtAdad[i].color = Color.white;
             }
-            else
+            else if (txtAdad[i] != null)
             {
                 txtAdad[i].color = Color.red;
             }

@@ -76,8 +76,10 @@ public class batMove : MonoBehaviour
         if (other.gameObject.tag == "Player")
         {
             // push makes the bat bounce away and stops it chasing until timeToFalse clears it
-            // after timesh seconds.
+            // after timesh seconds; a new hit starts that wait again.
             push = true;
+            StopCoroutine("timeToFalse");
+            StartCoroutine("timeToFalse");
             PlyrHeal.TakeDamage(Damage);
             // Infection needs the Crona flag, no active shield and no vaccine; the day it happens
             // is saved.
@@ -107,9 +109,6 @@ public class batMove : MonoBehaviour
         {
             Vector3 dir = this.transform.position - Target.transform.position;
             rb.AddForce(dir.normalized * speedOut, ForceMode2D.Impulse);
-            // This starts a new timer every physics step while push is set; push clears when the
-            // first one finishes.
-            StartCoroutine("timeToFalse");
         }
     }
 

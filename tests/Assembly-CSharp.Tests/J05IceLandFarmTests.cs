@@ -75,7 +75,7 @@ public class J05IceLandFarmTests : GameTest
         ice.CheckDay();
         ice.FarmClick(0);
         Assert.Equal(2, PlayerPrefs.GetInt("RedDragon Achiv"));
-        Assert.Equal("", PlayerPrefs.GetString("Ice1"));
+        Assert.Equal("Shokhm", PlayerPrefs.GetString("Ice1"));
         Assert.Null(fruit.sprite);
         Assert.Empty(Host.errors);
     }
@@ -125,5 +125,34 @@ public class J05IceLandFarmTests : GameTest
         Assert.Equal(new Vector3(5, 5, 0), player.transform.position);
         Assert.Equal(RigidbodyConstraints2D.FreezeRotation, player.GetComponent<Rigidbody2D>().constraints);
         Assert.Equal(5f, cam.GetComponent<Camera>().orthographicSize);
+    }
+
+    [Fact]
+    public void TheLastSeedPlantsOnePlotAndAHarvestedPlotRegrowsAfterAReload()
+    {
+        PlayerPrefs.SetInt("RedDragonSeed", 1);
+        PlayerPrefs.SetInt("Day", 10);
+        IceFarm ice = Farm();
+        ice.Grounds = new[] { ice.Grounds[0], new GameObject("Ice2") };
+        ice.Grounds[1].SetActive(false);
+        ice.FruitRenderers = new[] { ice.FruitRenderers[0], new GameObject("Fruit2").AddComponent<SpriteRenderer>() };
+        ice.Reside = new bool[2];
+        ice.RedDragon = MapScene.Sprites("RedDragon", 4);
+        Host.Run(1, 0.1f);
+        ice.SelectSeed(0);
+        foreach (int plot in new[] { 0, 0, 1, 1 })
+        {
+            ice.FarmClick(plot);
+        }
+        Assert.Equal("Shokhm", PlayerPrefs.GetString("Ice2"));
+        Assert.Equal(0, PlayerPrefs.GetInt("RedDragonSeed"));
+
+        PlayerPrefs.SetInt("Day", 13);
+        ice.CheckDay();
+        ice.FarmClick(0);
+        ice.CheckDay();
+        Assert.Same(ice.RedDragon[1], ice.FruitRenderers[0].sprite);
+        ice.FarmClick(0);
+        Assert.Equal(1, PlayerPrefs.GetInt("RedDragon Achiv"));
     }
 }

@@ -91,6 +91,7 @@ public class J08BarnAnimalsTests : GameTest
         for (int day = 6; day <= 9; day++)
         {
             PlayerPrefs.SetInt("Day", day);
+            PlayerPrefs.SetInt("Feeder1feed day", day - 1);
             for (int load = 0; load < 2; load++)
             {
                 Host.NewScene("Barn");
@@ -178,5 +179,17 @@ public class J08BarnAnimalsTests : GameTest
             panting |= tongue.activeSelf;
         }
         Assert.True(panting && moo.isPlaying && herd.seda[0].isPlaying);
+    }
+
+    [Fact]
+    public void AFeederNeverFilledCanBeFilledOnTheFirstDay()
+    {
+        PlayerPrefs.SetInt("yonje", 1);
+        PutFeeder feeder = Feeder("Feeder1", true);
+        Host.Run(1, 0.1f);
+        Assert.False(feeder.YonjeObjct.activeSelf);
+        feeder.put();
+        Assert.True(feeder.YonjeObjct.activeSelf && !feeder.GetComponent<Collider2D>().enabled);
+        Assert.Equal(0, PlayerPrefs.GetInt("yonje"));
     }
 }

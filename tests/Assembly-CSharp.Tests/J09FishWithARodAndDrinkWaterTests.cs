@@ -97,4 +97,21 @@ public class J09FishWithARodAndDrinkWaterTests : GameTest
         spots[0].gameObject.SendMessage("OnTriggerStay2D", body);
         Assert.True(spots[0].btn.activeSelf);
     }
+
+    [Fact]
+    public void ACastStartedAgainSoonAfterACatchBitesOnce()
+    {
+        ArmedPlayer.Make();
+        Fishing rod = Rod();
+        rod.Partcle.tag = "Bite";
+        Host.Run(1, 0.1f);
+        rod.StartFishing();
+        Host.Run(90, 0.1f);
+        rod.EndFishing();
+        Assert.Equal(10, PlayerPrefs.GetInt("xp"));
+        Host.Run(36, 0.1f);
+        rod.StartFishing();
+        Host.Run(93, 0.1f);
+        Assert.Single(GameObject.FindGameObjectsWithTag("Bite"));
+    }
 }

@@ -99,4 +99,17 @@ public class J10FishPondTests : GameTest
         Assert.Equal(3, PlayerPrefs.GetInt("NewFishEggs"));
         Assert.Equal("30/30", pond.allNumTxt.text);
     }
+
+    [Fact]
+    public void AdultsAloneBreedOnceADay()
+    {
+        FishManager pond = Pond(4, 1, "", "", string.Join(",", new int[10]));
+        Host.Run(1, 0.1f);
+        int eggs = pond.Eggs.Count;
+        Host.NewScene("Map");
+        pond = Make<FishManager>(p => p.EggPrefab = p.BabyPrefab = p.AdultPrefab = new GameObject[2]);
+        Host.Run(1, 0.1f);
+        Assert.Equal(eggs, pond.Eggs.Count);
+        Assert.Equal(10, pond.AdultFishes.Count);
+    }
 }

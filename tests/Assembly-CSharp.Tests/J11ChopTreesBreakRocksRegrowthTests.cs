@@ -164,5 +164,12 @@ public class J11ChopTreesBreakRocksRegrowthTests : GameTest
         Host.Run(1, 0.1f);
         Assert.False(cleared);
         Assert.Empty(Host.errors);
+
+        tree = Tree(3);
+        view = MapScene.Make<CheckShowObjct>("View", v => v.root = tree.gameObject);
+        Host.Run(1, 0.1f);
+        view.gameObject.SendMessage("OnBecameVisible");
+        Host.Run(5, 0.1f);
+        Assert.True(tree.enabled && tree.GetComponent<Collider2D>().enabled);
     }
 }

@@ -85,13 +85,13 @@ public class J12HuntAnimalsFightPiratesAndBatsTests : GameTest
         Host.Run(5, 0.1f);
         Assert.False(deer.bleeding);
         Assert.Empty(Host.errors);
-        foreach (int day in new[] { 7, 8 })
+        foreach (int day in new[] { 6, 7 })
         {
             Host.NewScene("Map");
             PlayerPrefs.SetInt("Day", day);
             deer = Foe<AnimalHealth>("Deer", 1, null);
             Host.Run(1, 0.1f);
-            Assert.Equal(day == 8, deer.gameObject.activeSelf);
+            Assert.Equal(day == 7, deer.gameObject.activeSelf);
         }
     }
 

@@ -49,4 +49,19 @@ public class J14SwitchToolsAndWeaponsTests : GameTest
         Assert.False(player.Selah || player.SelahG.activeSelf);
         Assert.True(player.JaSelah.activeSelf);
     }
+
+    [Fact]
+    public void AnArmbandSavedPastTheLastShowsTheLastInEitherMode()
+    {
+        foreach (bool custom in new[] { false, true })
+        {
+            Host.NewScene("Map");
+            PlayerPrefs.SetInt("BazoBand", 9);
+            ManageTabrMabar outfit = J22CraftingTests.Manager();
+            outfit.Custom = custom;
+            Host.Run(1, 0.1f);
+            Assert.Same(outfit.BazoBandUp[7], outfit.BazoBand.sprite);
+            Assert.Equal(7, PlayerPrefs.GetInt("BazoBand"));
+        }
+    }
 }

@@ -17,7 +17,7 @@ public class J18LevelUpTests : GameTest
             c.Adad = 10;
         });
 
-        Host.Run(2, 0.5f);
+        Host.Run(3, 0.5f);
         Assert.Equal(1, PlayerPrefs.GetInt("level"));
         Assert.Equal(950, PlayerPrefs.GetInt("xp"));
         Assert.Equal(1, PlayerPrefs.GetInt("point"));

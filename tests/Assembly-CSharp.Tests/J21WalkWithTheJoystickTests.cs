@@ -97,6 +97,12 @@ public class J21WalkWithTheJoystickTests : GameTest
         Input.buttonsHeld.Clear();
         Host.Run(10, 0.02f);
         Assert.Equal(-2.04f, stick.player.transform.position.x, 3);
+
+        stick.transform.position = new Vector3(300, 200, 0);
+        Input.buttonsDown.Add(0);
+        Input.buttonsHeld.Add(0);
+        Host.Run(10, 0.02f);
+        Assert.Equal(-2.04f, stick.player.transform.position.x, 3);
     }
 
     [Fact]

@@ -68,4 +68,24 @@ public class J25MillsTests : GameTest
         Assert.Equal(0, PlayerPrefs.GetInt("ard Achiv"));
         Assert.Equal(5, PlayerPrefs.GetInt("xp"));
     }
+
+    [Fact]
+    public void APressMakesNothingWhileAnyMaterialIsShort()
+    {
+        PlayerPrefs.SetInt("sib", 2);
+        PlayerPrefs.SetInt("shekar", 1);
+        var press = Mill<PastilSaz>(p =>
+        {
+            p.EsmMat = new[] { "sib", "shekar", "asal" };
+            p.EsmMahsol = "pastil";
+            p.tedad = new int[3];
+            p.tedadNeed = new[] { 2, 1, 1 };
+            p.txt = System.Array.ConvertAll(new int[3], i => new GameObject().AddComponent<Text>());
+        });
+        Host.Run(1, 0.1f);
+        press.Asiab();
+        Assert.Equal(0, PlayerPrefs.GetInt("pastil"));
+        Assert.Equal(2, PlayerPrefs.GetInt("sib"));
+        Assert.Equal(0, PlayerPrefs.GetInt("asal"));
+    }
 }

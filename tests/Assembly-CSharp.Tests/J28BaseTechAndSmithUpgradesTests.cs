@@ -133,7 +133,7 @@ public class J28BaseTechAndSmithUpgradesTests : GameTest
         PlayerPrefs.SetInt("level", 50);
         PlayerPrefs.SetInt("shmsh-Iradium", 5);
         var part = Make<SafineShop>(s => { s.EsmDasga = "Space Ship"; s.material = new[] { "shmsh-Iradium" }; s.tedadNiaz = new[] { 3 }; s.transform.SetParent(new GameObject("Panel").transform); });
-        var cell = Make<SafineShop>(s => { s.PowerCell = true; s.EsmDasga = "PowerCell"; s.material = new[] { "shmsh-Iradium" }; s.tedadNiaz = new[] { 1 }; });
+        var cell = Make<SafineShop>(s => { s.PowerCell = true; s.EsmDasga = "PowerCell"; s.material = new[] { "shmsh-Iradium" }; s.tedadNiaz = new[] { 1 }; s.txtAdad = new Text[1]; });
         Host.Run(1, 0.1f);
         Assert.False(cell.LvlAd.activeSelf);
         part.Kharid();
@@ -146,6 +146,7 @@ public class J28BaseTechAndSmithUpgradesTests : GameTest
         Assert.False(part.transform.parent.gameObject.activeSelf);
         Assert.Equal("x2", cell.tedad.text);
         Assert.True(cell.BtnoTxt.activeSelf);
+        Assert.Empty(Host.errors);
 
         Host.NewScene("Map");
         var ship = Make<CheckSafine>();

@@ -58,4 +58,26 @@ public class J39RestaurantCustomersTests : GameTest
         Assert.Equal(5f, cam.orthographicSize);
         Assert.Empty(Host.errors);
     }
+
+    [Fact]
+    public void TapsWhileACustomerLeavesBringOnlyTheNextOne()
+    {
+        PlayerPrefs.SetInt("Pizza", 5);
+        var restaurant = Make<Moshtari>(m =>
+        {
+            m.gameObject.AddComponent<AudioSource>();
+            m.FoodName = new[] { "Pizza" };
+            m.PolForosh = new[] { 90 };
+            m.AxSefarshat = new[] { new Sprite() };
+            m.MoshtariHa = MapScene.Hidden("Customer", 3);
+            System.Array.ForEach(m.MoshtariHa, customer => customer.AddComponent<Animator>());
+        });
+        Host.Run(45, 0.1f);
+        restaurant.SellFood("Pizza");
+        restaurant.SellFood("Pizza");
+        restaurant.SellFood("Pizza");
+        Host.Run(45, 0.1f);
+        Assert.Equal(new[] { false, true, false }, System.Array.ConvertAll(restaurant.MoshtariHa, customer => customer.activeSelf));
+        Assert.Equal(3, PlayerPrefs.GetInt("Pizza"));
+    }
 }

@@ -104,6 +104,9 @@ public class J41TreasureChestsTests : GameTest
         Host.Run(1, 0.1f);
         view.OpenPuzzle();
         Assert.DoesNotContain(puzzle.parts, tile => tile.transform.eulerAngles.z == 0f);
+        puzzle.parts[0].transform.eulerAngles = new Vector3(0, 0, 89.999f);
+        rotate.Click(puzzle.parts[0]);
+        Assert.Equal(180f, puzzle.parts[0].transform.eulerAngles.z);
         foreach (GameObject tile in puzzle.parts)
         {
             while (tile.transform.eulerAngles.z != 0f)
