@@ -7,9 +7,8 @@ public class AfterEzdKhone : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        int num = PlayerPrefs.GetInt("Home");
         // Return door leads to the level one below the saved Home value.
-        doorHome.lvlName = "Kolbe lvl" + (num - 1);
+        doorHome.lvlName = "Kolbe lvl" + (PlayerPrefs.GetInt("Home") - 1);
         PlayerPrefs.SetFloat("PosXMap", 0);
         PlayerPrefs.SetFloat("PosYMap", 0);
     }

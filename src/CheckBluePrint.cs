@@ -11,10 +11,9 @@ void LateUpdate()
 	// entries.
 	for(int a=0;a<Esms.Length;a++)
 	{
-		int b=PlayerPrefs.GetInt(Esms[a]);
 		// A count of 1 or more shows the crafted item and hides its blueprint; a missing key reads
 		// as 0.
-		if(b>=1)
+		if(PlayerPrefs.GetInt(Esms[a])>=1)
 		{
 			Items[a].SetActive(true);
 			BpItms[a].SetActive(false);

@@ -73,7 +73,7 @@ public class Fishing : MonoBehaviour {
 		// 3, 4 or 5 seconds.
 		yield return new WaitForSeconds (Random.Range(Min [Add] , Max [Add]));
 		if (Fishingg) {
-			PrtcleOb = Instantiate (Partcle, Bait.transform.position, Quaternion.identity) as GameObject;
+			PrtcleOb = Instantiate (Partcle, Bait.transform.position, Quaternion.identity);
 			FishIsHere = true;
 			FishSFX.Play ();
 			yield return new WaitForSeconds (3.7f);

@@ -45,8 +45,7 @@ public class ForgeTimeTech : MonoBehaviour
         if (PlayerPrefs.GetFloat("zoqal-time-T") >= ZoqalForgeTime)
         {
             PlayerPrefs.SetInt("tedad-zoqal-T", PlayerPrefs.GetInt("tedad-zoqal-T") - 1);
-            int shin = PlayerPrefs.GetInt("zoqal") + 1;
-            PlayerPrefs.SetInt("zoqal", shin);
+            PlayerPrefs.SetInt("zoqal", PlayerPrefs.GetInt("zoqal") + 1);
             // Stored with SetInt but read with GetFloat; resetting through SetFloat keeps one type
             // on the key.
             PlayerPrefs.SetInt("zoqal-time-T", 0);
@@ -75,8 +74,7 @@ public class ForgeTimeTech : MonoBehaviour
         if (PlayerPrefs.GetFloat("ahn-time-T") >= AhnForgeTime)
         {
             PlayerPrefs.SetInt("tedad-ahn-T", PlayerPrefs.GetInt("tedad-ahn-T") - 1);
-            int shin = PlayerPrefs.GetInt("shmsh-ahn") + 1;
-            PlayerPrefs.SetInt("shmsh-ahn", shin);
+            PlayerPrefs.SetInt("shmsh-ahn", PlayerPrefs.GetInt("shmsh-ahn") + 1);
             PlayerPrefs.SetInt("iron achiv", PlayerPrefs.GetInt("iron achiv") + 1);
             PlayerPrefs.SetInt("ahn-time-T", 0);
             if (PlayerPrefs.GetInt("tedad-ahn-T") >= 1)
@@ -103,8 +101,7 @@ public class ForgeTimeTech : MonoBehaviour
         if (PlayerPrefs.GetFloat("tala-time-T") >= TalaForgetime)
         {
             PlayerPrefs.SetInt("tedad-tala-T", PlayerPrefs.GetInt("tedad-tala-T") - 1);
-            int shin = PlayerPrefs.GetInt("shmsh-tala") + 1;
-            PlayerPrefs.SetInt("shmsh-tala", shin);
+            PlayerPrefs.SetInt("shmsh-tala", PlayerPrefs.GetInt("shmsh-tala") + 1);
             PlayerPrefs.SetInt("gold achiv", PlayerPrefs.GetInt("gold achiv") + 1);
             PlayerPrefs.SetInt("tala-time-T", 0);
             if (PlayerPrefs.GetInt("tedad-tala-T") >= 1)
@@ -134,8 +131,7 @@ public class ForgeTimeTech : MonoBehaviour
         if (PlayerPrefs.GetFloat("Irad-Time-T") >= IradiumForgeTime)
         {
             PlayerPrefs.SetInt("Tedad-Irad-T", PlayerPrefs.GetInt("Tedad-Irad-T") - 1);
-            int shin = PlayerPrefs.GetInt("shmsh-Iradium") + 1;
-            PlayerPrefs.SetInt("shmsh-Iradium", shin);
+            PlayerPrefs.SetInt("shmsh-Iradium", PlayerPrefs.GetInt("shmsh-Iradium") + 1);
             PlayerPrefs.SetInt("Iradium achiv", PlayerPrefs.GetInt("Iradium achiv") + 1);
             PlayerPrefs.SetInt("Irad-Time-T", 0);
             if (PlayerPrefs.GetInt("Tedad-Irad-T") >= 1)

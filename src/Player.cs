@@ -92,8 +92,7 @@ public class Player : MonoBehaviour
         CheckBullet = FindObjectOfType<CheckBtnTbrMabr>();
         if (BulletNum > 0)
         {
-            GameObject Time = Instantiate(TirPrefab, PosTir.position, PosTir.rotation);
-            Tir = Time;
+            Tir = Instantiate(TirPrefab, PosTir.position, PosTir.rotation);
             Tir.transform.parent = Tofng.transform;
             TirCode = Tir.GetComponent<Tir>();
         }
@@ -314,8 +313,7 @@ public class Player : MonoBehaviour
     {
         if(BulletNum > 0)
         {
-            GameObject Time = Instantiate(TirPrefab, PosTir.position, PosTir.rotation);
-            Tir = Time;
+            Tir = Instantiate(TirPrefab, PosTir.position, PosTir.rotation);
             Tir.transform.parent = Tofng.transform;
             float Scalex = Tir.transform.localScale.x;
             Tir.transform.rotation = PosTir.transform.rotation;

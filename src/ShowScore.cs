@@ -24,8 +24,7 @@ public class ShowScore : MonoBehaviour
     void LateUpdate()
     {
      
-            int hi = PlayerPrefs.GetInt(esm);
-            txt.text = hi + "";
+            txt.text = PlayerPrefs.GetInt(esm) + "";
        
     }
 }
