@@ -77,9 +77,9 @@ public class ChangeThings : MonoBehaviour
         }
         PlayerPrefs.SetInt(save, index);
     }
-    public void Select(int num)
+    public void Select(int optionIndex)
     {
-        index = num;
+        index = optionIndex;
         PlayerPrefs.SetInt(save, index);
     }
 }

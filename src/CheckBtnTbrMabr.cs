@@ -57,10 +57,10 @@ public class CheckBtnTbrMabr : MonoBehaviour
 	
   public void CheckTir()
   {
-	  int PK3=PlayerPrefs.GetInt("Bullet");
+	  int TedadTir=PlayerPrefs.GetInt("Bullet");
 	  // Shown as current over maximum, e.g. 5 bullets at skill 0 with MaxTir[0]=12 reads "5/12".
-	  BulletTxt.text=PK3+"/"+MaxTir[SkillTir];
-	  if(PK3>0)
+	  BulletTxt.text=TedadTir+"/"+MaxTir[SkillTir];
+	  if(TedadTir>0)
 	  {
 		  BulletTxt.color=Color.white;
 	  }

@@ -15,9 +15,9 @@ public class CheckQorfeQaza : MonoBehaviour
 
     void LateUpdate()
     {
-        int x = PlayerPrefs.GetInt(esmesh);
-        txt.text = "" + x;
-        if (x < 1)
+        int tedad = PlayerPrefs.GetInt(esmesh);
+        txt.text = "" + tedad;
+        if (tedad < 1)
         { gameObject.SetActive(false); }
     }
 }

@@ -29,10 +29,10 @@ public class Double : MonoBehaviour
         // The first tick waits a full second, so the count cannot drop to zero during the first
         // second.
         yield return new WaitForSeconds(1);
-        int abcd = PlayerPrefs.GetInt("DoubleSecends");
-        abcd--;
-        PlayerPrefs.SetInt("DoubleSecends", abcd);
-        if(abcd > 0)
+        int secondsLeft = PlayerPrefs.GetInt("DoubleSecends");
+        secondsLeft--;
+        PlayerPrefs.SetInt("DoubleSecends", secondsLeft);
+        if(secondsLeft > 0)
         {
             StartCoroutine("doubletime");
         }

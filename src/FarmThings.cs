@@ -656,17 +656,17 @@ public class FarmThings : MonoBehaviour
     }
 
     /// <summary>
-    /// A regrowing harvest. The stage drops back to num, so vegiSpr must have an index num that is
-    /// below its last index, or the crop would be ripe again at once. For example, with num 4 and 6
-    /// sprites, the crop must grow again from stage 4 to stage 5.
+    /// A regrowing harvest. The stage drops back to regrowStage, so vegiSpr must have an index
+    /// regrowStage that is below its last index, or the crop would be ripe again at once. For
+    /// example, with regrowStage 4 and 6 sprites, the crop must grow again from stage 4 to stage 5.
     /// </summary>
-    void MultiHarvest(GameObject vegiObj, Sprite[] vegiSpr,string achivName ,int num) {
+    void MultiHarvest(GameObject vegiObj, Sprite[] vegiSpr,string achivName ,int regrowStage) {
         Instantiate(HarvstPrtcle, transform.position, Quaternion.identity);
         Instantiate(vegiObj, transform.position, Quaternion.identity);
-        PlantSprite.sprite = vegiSpr[num];
+        PlantSprite.sprite = vegiSpr[regrowStage];
         // Restamping today means regrowth also needs watering on a later day.
         PlayerPrefs.SetInt("Day" + gameObject.name, CurDay);
-        PlayerPrefs.SetInt("Roshd" + gameObject.name, num);
+        PlayerPrefs.SetInt("Roshd" + gameObject.name, regrowStage);
         // Chide counts pickings of the current planting. It is saved so the count survives between
         // sessions.
         PlayerPrefs.SetInt("Chide" + gameObject.name, PlayerPrefs.GetInt("Chide" + gameObject.name) + 1);

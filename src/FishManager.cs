@@ -194,9 +194,9 @@ public class FishManager : MonoBehaviour
     {
         int count = 0;
 
-        foreach (int objInfo in AdultFishes)
+        foreach (int fishId in AdultFishes)
         {
-            if (objInfo == targetId)
+            if (fishId == targetId)
             {
                 count++;
             }

@@ -26,9 +26,9 @@ public class FishesUiPool : MonoBehaviour
         for (int i = 0; i < eggs.Length; i++)
         {
             // Index i is the egg id, so eggColors must match eggs in length.
-            int yellowCount = fishManager.Eggs.Count(egg => egg.EggId == i);
-            eggs[i].text = "x" + yellowCount;
-            if (yellowCount == 0)
+            int eggCount = fishManager.Eggs.Count(egg => egg.EggId == i);
+            eggs[i].text = "x" + eggCount;
+            if (eggCount == 0)
             {
                 eggsSprite[i].color = Color.black;
             }
@@ -39,9 +39,9 @@ public class FishesUiPool : MonoBehaviour
         }
         for (int i = 0; i < babies.Length; i++)
         {
-            int yellowCount = fishManager.Fishes.Count(fish => fish.FishId == i);
-            babies[i].text = "x" + yellowCount;
-            if (yellowCount == 0)
+            int babyCount = fishManager.Fishes.Count(fish => fish.FishId == i);
+            babies[i].text = "x" + babyCount;
+            if (babyCount == 0)
             {
                 babiesSprite[i].color = Color.black;
             }
@@ -52,9 +52,9 @@ public class FishesUiPool : MonoBehaviour
         }
         for (int i = 0; i < adults.Length; i++)
         {
-            int yellowCount = fishManager.AdultFishes.Count(fish => fish == i);
-            adults[i].text = "x" + yellowCount;
-            if (yellowCount == 0)
+            int adultCount = fishManager.AdultFishes.Count(fish => fish == i);
+            adults[i].text = "x" + adultCount;
+            if (adultCount == 0)
             {
                 adultSprite[i].color = Color.black;
             }

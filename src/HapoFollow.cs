@@ -54,11 +54,11 @@ public class HapoFollow : MonoBehaviour
         Anim = GetComponent<Animator>();
         PlyrHeal = FindObjectOfType<PlayerHealthStafs>();
         joy = FindObjectOfType<JoyStick2>();
-        int current = PlayerPrefs.GetInt("Dog Level");
+        int dogLevel = PlayerPrefs.GetInt("Dog Level");
         // Size grows with level; level 0 gives 0.36 and level 20 gives 0.56 on every axis.
-        transform.localScale = new Vector3(0.36f + current * 0.01f, 0.36f + current * 0.01f, 0.36f + current * 0.01f);
+        transform.localScale = new Vector3(0.36f + dogLevel * 0.01f, 0.36f + dogLevel * 0.01f, 0.36f + dogLevel * 0.01f);
         // Level 5 gives 130 + 5 * 13 = 195 health at start, and Revive gives the same.
-        MaxHealth = 130 + current * 13;
+        MaxHealth = 130 + dogLevel * 13;
         CurHealth = MaxHealth;
         // A death saved in PlayerPrefs survives reloads, so the dog starts down until revived.
         if (PlayerPrefs.GetInt("Hapo Dead") >= 1)
@@ -90,9 +90,9 @@ public class HapoFollow : MonoBehaviour
             rb.velocity = Vector2.zero;
         }
       
-        int num = PlayerPrefs.GetInt("Dog Level");
+        int dogLevel = PlayerPrefs.GetInt("Dog Level");
         // Range grows 0.05 per level, so level 20 reaches 3.1; Attack reuses this value.
-        attackRange = 2.1f + num * 0.05f;
+        attackRange = 2.1f + dogLevel * 0.05f;
         Collider2D[] hitenemies = Physics2D.OverlapCircleAll(attckPoint.position, attackRange, layer);
         foreach (Collider2D enemy in hitenemies)
         {
@@ -241,9 +241,9 @@ public class HapoFollow : MonoBehaviour
         CollBtn.SetActive(true);
         ReviveBtn.SetActive(false);
 
-        int num = PlayerPrefs.GetInt("Dog Level");
+        int dogLevel = PlayerPrefs.GetInt("Dog Level");
         // Revived health is what a fresh start gives, 130 + 13 per level.
-        MaxHealth = 130 + num * 13;
+        MaxHealth = 130 + dogLevel * 13;
         CurHealth = MaxHealth;
         Anim.SetBool("attck", false);
     }
@@ -309,8 +309,8 @@ public class HapoFollow : MonoBehaviour
         foreach (Collider2D enemy in hitenemies)
         {
             
-            int num = PlayerPrefs.GetInt("Dog Level");
-            Damage = 5 + num;
+            int dogLevel = PlayerPrefs.GetInt("Dog Level");
+            Damage = 5 + dogLevel;
             enemy.GetComponent<AnimalHealth>().TakeDamage(Damage);
             var floatingNum = Instantiate(FloatNum, enemy.transform.position, Quaternion.identity);
             floatingNum.GetComponent<FloatingNumber>().DamageNumber = Damage;
@@ -321,23 +321,23 @@ public class HapoFollow : MonoBehaviour
            
             // XP for the next level is 50 + 80 * level, e.g. 370 at level 4; the surplus carries
             // over and level stops at 20.
-            int lvlNeed = 50 + num * 80;
-            if (currentXp >= lvlNeed && num < 20)
+            int lvlNeed = 50 + dogLevel * 80;
+            if (currentXp >= lvlNeed && dogLevel < 20)
             {
                 lvlPartcle.SetActive(true);
                 // At most one level is gained per hit, even if the XP would cover more.
                 currentXp -= lvlNeed;
-                num++;
+                dogLevel++;
                 PlayerPrefs.SetInt("Dog Xp", currentXp);
-                PlayerPrefs.SetInt("Dog Level", num);
-                transform.localScale = new Vector3(0.36f + num * 0.01f, 0.36f + num * 0.01f, 0.36f + num * 0.01f);
+                PlayerPrefs.SetInt("Dog Level", dogLevel);
+                transform.localScale = new Vector3(0.36f + dogLevel * 0.01f, 0.36f + dogLevel * 0.01f, 0.36f + dogLevel * 0.01f);
             }
         }
         Collider2D[] hitenemies2 = Physics2D.OverlapCircleAll(attckPoint.position, attackRange, layer2);
         foreach (Collider2D enemy in hitenemies2)
         {
-            int num = PlayerPrefs.GetInt("Dog Level");
-            Damage = 5 + num;
+            int dogLevel = PlayerPrefs.GetInt("Dog Level");
+            Damage = 5 + dogLevel;
             enemy.GetComponent<PirateHealth>().TakeDamage(Damage);
             var floatingNum = Instantiate(FloatNum, enemy.transform.position, Quaternion.identity);
             floatingNum.GetComponent<FloatingNumber>().DamageNumber = Damage;
@@ -345,15 +345,15 @@ public class HapoFollow : MonoBehaviour
             int currentXp = PlayerPrefs.GetInt("Dog Xp");
             currentXp += 5;
             PlayerPrefs.SetInt("Dog Xp", currentXp);
-            int lvlNeed = 50 + num * 80;
-            if (currentXp >= lvlNeed && num < 20)
+            int lvlNeed = 50 + dogLevel * 80;
+            if (currentXp >= lvlNeed && dogLevel < 20)
             {
                 lvlPartcle.SetActive(true);
                 currentXp -= lvlNeed;
-                num++;
+                dogLevel++;
                 PlayerPrefs.SetInt("Dog Xp", currentXp);
-                PlayerPrefs.SetInt("Dog Level", num);
-                transform.localScale = new Vector3(0.36f + num * 0.01f, 0.36f + num * 0.01f, 0.36f + num * 0.01f);
+                PlayerPrefs.SetInt("Dog Level", dogLevel);
+                transform.localScale = new Vector3(0.36f + dogLevel * 0.01f, 0.36f + dogLevel * 0.01f, 0.36f + dogLevel * 0.01f);
             }
         }
     }

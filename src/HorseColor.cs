@@ -62,9 +62,9 @@ public class HorseColor : MonoBehaviour
     /// <summary>
     /// Saves immediately, and Update applies the new colour on the next frame.
     /// </summary>
-    public void SelectColor(int num)
+    public void SelectColor(int colorIndex)
     {
-        index = num;
+        index = colorIndex;
         PlayerPrefs.SetInt(save, index);
     }
 }

@@ -51,9 +51,9 @@ public class MorcheSpawner : MonoBehaviour
     {
 
         yield return new WaitForSeconds(10);
-       GameObject ingg= Instantiate(Boss[0], pos[Random.Range(0, pos.Length)].position, Quaternion.identity);
+       GameObject spawnedBoss= Instantiate(Boss[0], pos[Random.Range(0, pos.Length)].position, Quaternion.identity);
         // The boss is forced to z = -2 so it is drawn in front of the regular pests.
-        ingg.transform.position = new Vector3(ingg.transform.position.x, ingg.transform.position.y, -2);
+        spawnedBoss.transform.position = new Vector3(spawnedBoss.transform.position.x, spawnedBoss.transform.position.y, -2);
         StartCoroutine("SpawnBossTime");
     }
 }

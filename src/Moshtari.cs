@@ -49,22 +49,23 @@ public class Moshtari : MonoBehaviour
 
     public void Sefaresh()
     {
-        // A, B and C stay index-aligned so Ran and Ran2 pick a matching name, price and picture.
-        List<string> A = new List<string>();
-        List<int> B = new List<int>();
-        List<Sprite> C = new List<Sprite>();
+        // stockNames, stockPrices and stockPictures stay index-aligned so Ran and Ran2 pick a matching
+        // name, price and picture.
+        List<string> stockNames = new List<string>();
+        List<int> stockPrices = new List<int>();
+        List<Sprite> stockPictures = new List<Sprite>();
         for (int i = 0; i < FoodName.Length; i++)
         {
             if (PlayerPrefs.GetInt(FoodName[i]) >= 1)
             {
-                A.Add(FoodName[i]);
-                B.Add(PolForosh[i]);
-                C.Add(AxSefarshat[i]);
+                stockNames.Add(FoodName[i]);
+                stockPrices.Add(PolForosh[i]);
+                stockPictures.Add(AxSefarshat[i]);
             }
         }
-        FoodMojod = A.ToArray();
-        QeimatMojod = B.ToArray();
-        AxMojod = C.ToArray();
+        FoodMojod = stockNames.ToArray();
+        QeimatMojod = stockPrices.ToArray();
+        AxMojod = stockPictures.ToArray();
         if (FoodMojod.Length >= 1)
         {
             Ran = Random.Range(0, FoodMojod.Length);

@@ -19,27 +19,27 @@ public class OpenCraft : MonoBehaviour
         plyr = FindObjectOfType<Player>();
     }
 
-    public void OpenAndClose(bool boolian)
+    public void OpenAndClose(bool open)
     {
-        CraftMenu.SetActive(boolian);
+        CraftMenu.SetActive(open);
         // Hiding the player's collider while the menu is open stops collisions behind it. Closing
         // turns it back on.
-        if (invis == true && boolian == true)
+        if (invis == true && open == true)
         {
             plyr.gameObject.GetComponent<CapsuleCollider2D>().enabled = false;
         }
-        if (invis == true && boolian == false)
+        if (invis == true && open == false)
         {
             plyr.gameObject.GetComponent<CapsuleCollider2D>().enabled = true;
         }
 
-        if (stop == true && boolian == true)//baraye stop cardan bazi
+        if (stop == true && open == true)//baraye stop cardan bazi
         {
             // Pausing sets timeScale to 0, which also stops WaitForSeconds coroutines. Closing
             // always restores 1, not any earlier scale.
             Time.timeScale = 0;
         }
-        if (stop == true && boolian == false)//baraye stop cardan bazi
+        if (stop == true && open == false)//baraye stop cardan bazi
         {
             Time.timeScale = 1;
         }

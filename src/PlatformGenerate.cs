@@ -25,8 +25,8 @@ public class PlatformGenerate : MonoBehaviour
             pos.y += Random.Range(minY, MaxY);
             pos.x = Random.Range(-levelWith, levelWith);
             pos.z = Random.Range(MinZ, MaxZ);
-            GameObject ing = Instantiate(Platform[Random.Range(0, Platform.Length)], pos, Quaternion.identity);
-            ing.transform.SetParent(gameObject.transform);
+            GameObject platform = Instantiate(Platform[Random.Range(0, Platform.Length)], pos, Quaternion.identity);
+            platform.transform.SetParent(gameObject.transform);
         }
 
         if(Map==true)

@@ -55,9 +55,9 @@ public class SafineShop : MonoBehaviour
         }
         if (PowerCell)
         {
-            int a = PlayerPrefs.GetInt(EsmDasga);
-            tedad.text = "x" + a;
-            tedad2.text = "x" + a;
+            int cellCount = PlayerPrefs.GetInt(EsmDasga);
+            tedad.text = "x" + cellCount;
+            tedad2.text = "x" + cellCount;
         }
     }
     public void Kharid()

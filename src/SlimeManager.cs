@@ -29,12 +29,12 @@ public class SlimeManager : MonoBehaviour
             }
             // Each slime gives 2 meat plus one per Abdooni level, e.g. 3 slimes and level 2 give
             // 3*2 + 2*3 = 12.
-            int slimesNum = (tedadSlime * 2) + (AbdooniNum * tedadSlime);
+            int meatNum = (tedadSlime * 2) + (AbdooniNum * tedadSlime);
             // Saving the current day below stops a reload on the same day from dropping meat
             // again.
             if (curDay > slimeDay)
             {
-                for (int i = 0; i < slimesNum; i++)
+                for (int i = 0; i < meatNum; i++)
                 {
                     Instantiate(SlimeMeat, new Vector3(Random.Range(-12f, 13f), Random.Range(25.2f, 0f), 2f), Quaternion.identity);
                 }

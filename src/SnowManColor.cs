@@ -10,10 +10,10 @@ public class SnowManColor : MonoBehaviour
     void Start()
     {
 
-       int Num = PlayerPrefs.GetInt("SnowManColor");
-        Kola.color = Rang[Num];
-        shal.color = Rang[Num];
-        dor.transform.position = Btns[Num].position;
+       int colorIndex = PlayerPrefs.GetInt("SnowManColor");
+        Kola.color = Rang[colorIndex];
+        shal.color = Rang[colorIndex];
+        dor.transform.position = Btns[colorIndex].position;
     }
 
     public void SelectColor(int Adad)

@@ -50,8 +50,8 @@ public class SvarShodnAsb : MonoBehaviour
             Pa.SetActive(false);
             Joy.Asb.layer = LayerMask.NameToLayer("Player");
             // Scale is made positive so a flipped player does not face backwards on the horse.
-            float s = Mathf.Abs(Plyr.transform.localScale.x) ;
-            Plyr.transform.localScale = new Vector3(s, s, s);
+            float scale = Mathf.Abs(Plyr.transform.localScale.x) ;
+            Plyr.transform.localScale = new Vector3(scale, scale, scale);
             #region 7aza
             for (int i = 0; i < Btns.Length; i++)
             {

@@ -59,8 +59,8 @@ public class Tir : MonoBehaviour {
         // null and the call throws.
         if (other.tag == "animal" || other.tag == "Enemy") {
             other.GetComponent<AnimalHealth> ().TakeDamage (Damage);
-            var Fl = Instantiate (FloatNum, other.transform.position, Quaternion.identity);
-            Fl.GetComponent<FloatingNumber> ().DamageNumber = Damage;
+            var floatingNum = Instantiate (FloatNum, other.transform.position, Quaternion.identity);
+            floatingNum.GetComponent<FloatingNumber> ().DamageNumber = Damage;
             Destroy (gameObject);
         }
 

@@ -12,7 +12,7 @@ public class XpSaz : MonoBehaviour {
 
     public Text ardtedd;
 
-    int index;
+    int level;
     int XpNeed;
 
     AudioSource Seda;
@@ -38,9 +38,9 @@ public class XpSaz : MonoBehaviour {
             txt.color = Color.red;
         }
 
-        index = PlayerPrefs.GetInt("level");
+        level = PlayerPrefs.GetInt("level");
         // XP needed grows 215 per level; e.g. level 2 needs 50 + 430 = 480.
-        XpNeed = 50 + 215 * index;
+        XpNeed = 50 + 215 * level;
         ardtedd.text = PlayerPrefs.GetInt("xp") + " / " + XpNeed;
     }
 

@@ -83,9 +83,9 @@ public class changeColor : MonoBehaviour
         }
         PlayerPrefs.SetInt(save, index);
     }
-    public void Select(int num)
+    public void Select(int colorIndex)
     {
-        index = num;
+        index = colorIndex;
         PlayerPrefs.SetInt(save, index);
     }
 }

@@ -46,9 +46,9 @@ public class changecraft : MonoBehaviour
         if (ChangeColor)
         {
             btn.color = Color.yellow;
-            foreach (Image i in Btns)
+            foreach (Image button in Btns)
             {
-                i.color = Color.white;
+                button.color = Color.white;
             }
         }
     }

@@ -8,15 +8,15 @@ public class displayWeapon : MonoBehaviour
     public string esm;
     public Sprite[] sprites;
 
-    int num;
+    int index;
 
 
     // Start is called before the first frame update
     void Start()
     {
-        num = PlayerPrefs.GetInt(esm);
+        index = PlayerPrefs.GetInt(esm);
         // A stored index at or beyond sprites.Length throws.
-        gameObject.GetComponent<SpriteRenderer>().sprite = sprites[num];
+        gameObject.GetComponent<SpriteRenderer>().sprite = sprites[index];
     }
 
    

@@ -11,20 +11,20 @@ public class puzzleRotate : MonoBehaviour
         ManPuz = FindObjectOfType<ManagePuzzle>();
     }
 
-    public void Click(GameObject Objct){
+    public void Click(GameObject Part){
         Cam.GetComponent<AudioSource>().pitch = Random.Range(0.8f,1.5f);
         Cam.GetComponent<AudioSource>().Play();
         // Steps through 0, 90, 180, 270 and back to 0; the angle read back is rounded to whole
         // degrees first, and an angle other than these is left unchanged.
-        float angle = (float)System.Math.Round(Objct.transform.eulerAngles.z);
+        float angle = (float)System.Math.Round(Part.transform.eulerAngles.z);
         if(angle == 0f){
-            Objct.transform.eulerAngles = new Vector3(0f,0f,90f);
+            Part.transform.eulerAngles = new Vector3(0f,0f,90f);
         }else if(angle == 90f){
-            Objct.transform.eulerAngles = new Vector3(0f,0f,180f);
+            Part.transform.eulerAngles = new Vector3(0f,0f,180f);
         }else if(angle == 180f){
-            Objct.transform.eulerAngles = new Vector3(0f,0f,270f);
+            Part.transform.eulerAngles = new Vector3(0f,0f,270f);
         }else if(angle == 270f){
-            Objct.transform.eulerAngles = new Vector3(0f,0f,0f);
+            Part.transform.eulerAngles = new Vector3(0f,0f,0f);
         }
             // Every click rechecks the whole puzzle after rotating.
             ManPuz.CheckPuzzle();
