@@ -21,11 +21,11 @@ public class BuildHouse : MonoBehaviour
 		{
 			if (this.HomeIndex < 3)
 			{
-				UnityEngine.Object.Destroy(this.axRo.gameObject);
+				Destroy(this.axRo.gameObject);
 			}
 			else if (this.HomeIndex >= 3 && PlayerPrefs.GetInt("NextHome") + 1 >= this.HomeIndex)
 			{
-				UnityEngine.Object.Destroy(this.axRo.gameObject);
+				Destroy(this.axRo.gameObject);
 			}
 		}
 		this.choob = PlayerPrefs.GetInt("choob");
@@ -39,13 +39,7 @@ public class BuildHouse : MonoBehaviour
 		this.coin = PlayerPrefs.GetInt("Coin");
 		if (this.ChobTxt)
 		{
-			this.ChobTxt.text = string.Concat(new object[]
-			{
-				this.choob,
-				"(",
-				this.choobNeed,
-				")"
-			});
+			this.ChobTxt.text = this.choob + "(" + this.choobNeed + ")";
 			if (this.choob >= this.choobNeed)
 			{
 				this.ChobTxt.color = Color.white;
@@ -57,13 +51,7 @@ public class BuildHouse : MonoBehaviour
 		}
 		if (this.SngTxt)
 		{
-			this.SngTxt.text = string.Concat(new object[]
-			{
-				this.sang,
-				"(",
-				this.sangNeed,
-				")"
-			});
+			this.SngTxt.text = this.sang + "(" + this.sangNeed + ")";
 			if (this.sang >= this.sangNeed)
 			{
 				this.SngTxt.color = Color.white;
@@ -75,13 +63,7 @@ public class BuildHouse : MonoBehaviour
 		}
 		if (this.PostTxt)
 		{
-			this.PostTxt.text = string.Concat(new object[]
-			{
-				this.post,
-				"(",
-				this.postNeed,
-				")"
-			});
+			this.PostTxt.text = this.post + "(" + this.postNeed + ")";
 			if (this.post >= this.postNeed)
 			{
 				this.PostTxt.color = Color.white;
@@ -93,13 +75,7 @@ public class BuildHouse : MonoBehaviour
 		}
 		if (this.PashmTxt)
 		{
-			this.PashmTxt.text = string.Concat(new object[]
-			{
-				this.pashm,
-				"(",
-				this.pashmNeed,
-				")"
-			});
+			this.PashmTxt.text = this.pashm + "(" + this.pashmNeed + ")";
 			if (this.pashm >= this.pashmNeed)
 			{
 				this.PashmTxt.color = Color.white;
@@ -111,13 +87,7 @@ public class BuildHouse : MonoBehaviour
 		}
 		if (this.BargTxt)
 		{
-			this.BargTxt.text = string.Concat(new object[]
-			{
-				this.barg,
-				"(",
-				this.BargNeed,
-				")"
-			});
+			this.BargTxt.text = this.barg + "(" + this.BargNeed + ")";
 			if (this.barg >= this.BargNeed)
 			{
 				this.BargTxt.color = Color.white;
@@ -129,13 +99,7 @@ public class BuildHouse : MonoBehaviour
 		}
 		if (this.rohTxt)
 		{
-			this.rohTxt.text = string.Concat(new object[]
-			{
-				this.roh,
-				"(",
-				this.rohNeed,
-				")"
-			});
+			this.rohTxt.text = this.roh + "(" + this.rohNeed + ")";
 			if (this.roh >= this.rohNeed)
 			{
 				this.rohTxt.color = Color.white;
@@ -148,7 +112,7 @@ public class BuildHouse : MonoBehaviour
 		if (this.CoinTxt)
 		{
 			// Coins show only the cost, unlike the other materials which show "have(need)".
-			this.CoinTxt.text = string.Concat(this.coinNeed);
+			this.CoinTxt.text = "" + this.coinNeed;
 			if (this.coin >= this.coinNeed)
 			{
 				this.CoinTxt.color = Color.white;
@@ -187,7 +151,7 @@ public class BuildHouse : MonoBehaviour
 			PlayerPrefs.SetInt("NextHome", this.HomeIndex);
 			PlayerPrefs.SetInt("HomeDay", PlayerPrefs.GetInt("Day"));
 			PlayerPrefs.SetString("Build", "isBuilding");
-			UnityEngine.Object.Destroy(this.Btns.gameObject);
+			Destroy(this.Btns.gameObject);
 			this.tik.SetActive(true);
 			this.CheckTik();
 			this.Seda.Play();
@@ -202,7 +166,7 @@ public class BuildHouse : MonoBehaviour
 	{
 		if (PlayerPrefs.GetInt("NextHome") >= this.HomeIndex && this.Btns.gameObject != null)
 		{
-			UnityEngine.Object.Destroy(this.Btns.gameObject);
+			Destroy(this.Btns.gameObject);
 			this.tik.SetActive(true);
 		}
 	}

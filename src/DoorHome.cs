@@ -7,7 +7,7 @@ public class DoorHome : MonoBehaviour
 	{
 		if (this.Job)
 		{
-			this.Saat = UnityEngine.Object.FindObjectOfType<Clock>();
+			this.Saat = FindObjectOfType<Clock>();
 		}
 	}
 
@@ -47,7 +47,6 @@ public class DoorHome : MonoBehaviour
 		this.loadingscene.SetActive(true);
 		AsyncOperation async = UnityEngine.SceneManagement.SceneManager.LoadSceneAsync(this.lvlName);
 		yield return async;
-		yield break;
 	}
 
 	public string lvlName;

@@ -5,7 +5,7 @@ public class ForgeSystem : MonoBehaviour
 {
 	private void Start()
 	{
-		this.forgeTimes = UnityEngine.Object.FindObjectOfType<ForgeTime>();
+		this.forgeTimes = FindObjectOfType<ForgeTime>();
 	}
 
 	private void LateUpdate()
@@ -26,14 +26,14 @@ public class ForgeSystem : MonoBehaviour
 		this.ShmshAhn = PlayerPrefs.GetInt("shmsh-ahn");
 		this.ShmshTala = PlayerPrefs.GetInt("shmsh-tala");
 		this.zoqal = PlayerPrefs.GetInt("zoqal");
-		this.sngAhnTxt.text = string.Concat(this.sangAhn);
-		this.sngTalaTxt.text = string.Concat(this.sangTala);
-		this.choobTxt.text = string.Concat(this.Choob);
-		this.ShmshAhnTxt.text = string.Concat(this.ShmshAhn);
-		this.ShmshTalaTxt.text = string.Concat(this.ShmshTala);
-		this.zoqaltxt.text = string.Concat(this.zoqal);
-		this.zoqaltxt2.text = string.Concat(this.zoqal);
-		this.zoqaltxt3.text = string.Concat(this.zoqal);
+		this.sngAhnTxt.text = "" + this.sangAhn;
+		this.sngTalaTxt.text = "" + this.sangTala;
+		this.choobTxt.text = "" + this.Choob;
+		this.ShmshAhnTxt.text = "" + this.ShmshAhn;
+		this.ShmshTalaTxt.text = "" + this.ShmshTala;
+		this.zoqaltxt.text = "" + this.zoqal;
+		this.zoqaltxt2.text = "" + this.zoqal;
+		this.zoqaltxt3.text = "" + this.zoqal;
 		if (PlayerPrefs.GetInt("tedad-zoqal") >= 1)
 		{
 			this.ZoqalSaz.text = "x" + PlayerPrefs.GetInt("tedad-zoqal");

@@ -31,8 +31,7 @@ public class ForgeTime : MonoBehaviour
 		if (PlayerPrefs.GetFloat("zoqal-time") >= this.ZoqalForgeTime)
 		{
 			PlayerPrefs.SetInt("tedad-zoqal", PlayerPrefs.GetInt("tedad-zoqal") - 1);
-			int value = PlayerPrefs.GetInt("zoqal") + 1;
-			PlayerPrefs.SetInt("zoqal", value);
+			PlayerPrefs.SetInt("zoqal", PlayerPrefs.GetInt("zoqal") + 1);
 			// The timer is stored as a float but reset with SetInt under the same key, so the next
 			// GetFloat reads the int slot; the reset relies on how PlayerPrefs treats a key
 			// written with a different type.
@@ -46,7 +45,6 @@ public class ForgeTime : MonoBehaviour
 		{
 			base.StartCoroutine("ZoqalTime");
 		}
-		yield break;
 	}
 
 	public void StartZoqalTime()
@@ -61,8 +59,7 @@ public class ForgeTime : MonoBehaviour
 		if (PlayerPrefs.GetFloat("ahn-time") >= this.AhnForgeTime)
 		{
 			PlayerPrefs.SetInt("tedad-ahn", PlayerPrefs.GetInt("tedad-ahn") - 1);
-			int value = PlayerPrefs.GetInt("shmsh-ahn") + 1;
-			PlayerPrefs.SetInt("shmsh-ahn", value);
+			PlayerPrefs.SetInt("shmsh-ahn", PlayerPrefs.GetInt("shmsh-ahn") + 1);
 			PlayerPrefs.SetInt("iron achiv", PlayerPrefs.GetInt("iron achiv") + 1);
 			PlayerPrefs.SetInt("ahn-time", 0);
 			if (PlayerPrefs.GetInt("tedad-ahn") >= 1)
@@ -74,7 +71,6 @@ public class ForgeTime : MonoBehaviour
 		{
 			base.StartCoroutine("AhanTime");
 		}
-		yield break;
 	}
 
 	public void StartAhnTime()
@@ -89,8 +85,7 @@ public class ForgeTime : MonoBehaviour
 		if (PlayerPrefs.GetFloat("tala-time") >= this.TalaForgetime)
 		{
 			PlayerPrefs.SetInt("tedad-tala", PlayerPrefs.GetInt("tedad-tala") - 1);
-			int value = PlayerPrefs.GetInt("shmsh-tala") + 1;
-			PlayerPrefs.SetInt("shmsh-tala", value);
+			PlayerPrefs.SetInt("shmsh-tala", PlayerPrefs.GetInt("shmsh-tala") + 1);
 			PlayerPrefs.SetInt("gold achiv", PlayerPrefs.GetInt("gold achiv") + 1);
 			PlayerPrefs.SetInt("tala-time", 0);
 			if (PlayerPrefs.GetInt("tedad-tala") >= 1)
@@ -102,7 +97,6 @@ public class ForgeTime : MonoBehaviour
 		{
 			base.StartCoroutine("TalaTime");
 		}
-		yield break;
 	}
 
 	public void StartTalaTime()

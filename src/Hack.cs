@@ -24,9 +24,9 @@ public class Hack : MonoBehaviour
 			this.startScreen.SetActive(false);
 			this.loseScreen.SetActive(false);
 			this.life = this.hearts.Length;
-			foreach (GameObject gameObject in this.hearts)
+			foreach (GameObject heart in this.hearts)
 			{
-				gameObject.SetActive(true);
+				heart.SetActive(true);
 			}
 			this.money = 0;
 			this.moneyTxt.text = "+" + this.money;
@@ -63,7 +63,7 @@ public class Hack : MonoBehaviour
 	/// Only the first two digits are kept; further presses are counted but ignored until clear
 	/// resets the count.
 	/// </summary>
-	public void EnterNum(int num)
+	public void EnterNum(int digit)
 	{
 		if (this.raqm == 0)
 		{
@@ -71,7 +71,7 @@ public class Hack : MonoBehaviour
 		}
 		if (this.raqm < 2)
 		{
-			this.strNum += num;
+			this.strNum += digit;
 			this.mainTxt.text = this.strNum;
 		}
 		this.raqm++;
@@ -98,8 +98,7 @@ public class Hack : MonoBehaviour
 	/// </summary>
 	public void check()
 	{
-		Text text = this.usedCode;
-		text.text = text.text + this.strNum + ",";
+		this.usedCode.text += this.strNum + ",";
 		this.clickSound();
 		if (int.Parse(this.strNum) == this.pass)
 		{
@@ -166,7 +165,7 @@ public class Hack : MonoBehaviour
 		if (this.life < 1)
 		{
 			this.loseScreen.SetActive(true);
-			this.answer.text = string.Concat(this.pass);
+			this.answer.text = "" + this.pass;
 		}
 	}
 

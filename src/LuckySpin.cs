@@ -35,8 +35,7 @@ public class LuckySpin : MonoBehaviour
 
 	private void changeNumbs(Text txt)
 	{
-		int num = UnityEngine.Random.Range(0, 10);
-		txt.text = "" + num;
+		txt.text = "" + UnityEngine.Random.Range(0, 10);
 	}
 
 	/// <summary>
@@ -81,7 +80,6 @@ public class LuckySpin : MonoBehaviour
 		this.svom = true;
 		yield return new WaitForSeconds(0.2f);
 		this.stopBtn.interactable = true;
-		yield break;
 	}
 
 	/// <summary>
@@ -123,7 +121,6 @@ public class LuckySpin : MonoBehaviour
 		}
 		yield return new WaitForSeconds(0.2f);
 		this.startBtn.interactable = true;
-		yield break;
 	}
 
 	public Text num1;

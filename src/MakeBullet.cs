@@ -11,17 +11,12 @@ public class MakeBullet : MonoBehaviour
 		}
 		for (int i = 0; i < this.txtAdad.Length; i++)
 		{
-			this.txtAdad[i].text = string.Concat(this.tedadNiaz[i]);
+			this.txtAdad[i].text = "" + this.tedadNiaz[i];
 		}
 		// TirSkill indexes MaxTir, so it must stay within that array.
 		this.AddMax = PlayerPrefs.GetInt("TirSkill");
 		this.TedadTir = PlayerPrefs.GetInt("Bullet");
-		this.TedadTxt.text = string.Concat(new object[]
-		{
-			this.TedadTir,
-			"/",
-			this.MaxTir[this.AddMax]
-		});
+		this.TedadTxt.text = this.TedadTir + "/" + this.MaxTir[this.AddMax];
 	}
 
 	/// <summary>
@@ -72,12 +67,7 @@ public class MakeBullet : MonoBehaviour
 						this.TedadTir = this.MaxTir[this.AddMax];
 					}
 					PlayerPrefs.SetInt(this.EsmDasga, this.TedadTir);
-					this.TedadTxt.text = string.Concat(new object[]
-					{
-						this.TedadTir,
-						"/",
-						this.MaxTir[this.AddMax]
-					});
+					this.TedadTxt.text = this.TedadTir + "/" + this.MaxTir[this.AddMax];
 					this.Seda.pitch = UnityEngine.Random.Range(0.9f, 1.1f);
 					this.Seda.Play();
 				}

@@ -38,12 +38,11 @@ public class goshtPazi : MonoBehaviour
 		this.cooking = true;
 		this.kham.SetActive(true);
 		PlayerPrefs.SetInt("gosht", this.tedadGoosht);
-		yield return new WaitForSeconds((float)this.coocTime);
+		yield return new WaitForSeconds(this.coocTime);
 		this.kham.SetActive(false);
 		this.Btn.SetActive(true);
-		this.pokhteItem = UnityEngine.Object.Instantiate<GameObject>(this.GoshtPokhte, this.kham.transform.position, this.kham.transform.rotation);
+		this.pokhteItem = Instantiate(this.GoshtPokhte, this.kham.transform.position, this.kham.transform.rotation);
 		this.pokht = true;
-		yield break;
 	}
 
 	private int tedadGoosht;
